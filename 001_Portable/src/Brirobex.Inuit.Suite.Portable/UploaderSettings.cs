@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+
+namespace Brirobex.Inuit.Suite.Portable
+{
+    public class UploaderSettings
+    {
+       
+        public static UploaderSettings Default
+        {
+            get { return new UploaderSettings
+                    {
+                        TimedInterval = new TimeSpan(0, 2, 0)
+                    };}
+        }
+
+        /// <summary>
+        /// Sets the time interval to try to upload logged files.
+        /// </summary>
+        public TimeSpan TimedInterval { get; set; }
+
+        public string BaseUrl { get; set; }
+
+        public static UploaderSettings Parse(Dictionary<string, object> settings)
+        {
+            UploaderSettings loggerSettings = Default;
+
+            if (settings == null || settings.Count <= 0)
+                return loggerSettings;
+
+            loggerSettings.BaseUrl = settings.GetProp<string>("service.url", null);
+            loggerSettings.TimedInterval = settings.GetProp("uploader.time.interval", new TimeSpan(0, 2, 0));
+
+            return loggerSettings;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace RenderEngine.Styles.Services
+{
+    public interface IStyleCategory
+    {
+        string DisplayName { get; }
+        IDownloadableStyle[] Styles { get; }
+    }
+}

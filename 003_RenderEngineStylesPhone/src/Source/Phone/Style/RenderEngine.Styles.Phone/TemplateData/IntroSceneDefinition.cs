@@ -1,0 +1,6 @@
+namespace RenderEngine.Styles.TemplateData
+{
+    public class IntroSceneDefinition : IntroOutroSceneDefinitionBase
+    {
+    }
+}

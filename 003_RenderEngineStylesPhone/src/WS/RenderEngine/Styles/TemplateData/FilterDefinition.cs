@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace RenderEngine.Styles.TemplateData
+{
+    public class FilterDefinition
+    {
+        public List<FilterBase> FilterLayers { get; set; }
+    }
+}
