@@ -28,7 +28,7 @@ namespace Brirobex.Inuit.Suite.Portable.Tumivut
                 MemoryLogger = LogManager.CreateLogger("MemoryWarning");
 
                 CoreWindow mainWindow = CoreApplication.MainView.CoreWindow;
-                _exceptionManager = new ExceptionManager(new UiDispatcherHelper(mainWindow.Dispatcher));
+                _exceptionManager = new ExceptionManager(new UiDispatcherHelper(mainWindow.Dispatcher)) { MemoryManager = memoryManager };
 
                 if (settings.NavigationLoggingEnabled)
                 {

@@ -21,7 +21,7 @@ namespace Brirobex.Inuit.Suite.Portable.Tumivut
             _logger = LogManager.CreateLogger("CrashLogger");
             _uiDispatcherHelper = uiDispatcherHelper;
 
-            Application.Current.UnhandledException += InternalOnUnhandledException;
+            Windows.UI.Xaml.Application.Current.UnhandledException += InternalOnUnhandledException;
             TaskScheduler.UnobservedTaskException += InternalOnUnobservedTaskException;
         }
 

@@ -12,7 +12,7 @@ namespace Brirobex.Inuit.Suite.Portable
             return DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss.fffzzz");
         }
 
-        public static byte[] Serialize<T>(T data)
+        public static byte[] Serialize<T>(this T data)
         {
             var settings = new DataContractJsonSerializer(typeof(T));
 

@@ -34,7 +34,20 @@ namespace Brirobex.Inuit.Tumivut.WPA81
             if (_currentLevel != MemoryManager.AppMemoryUsageLevel)
             {
                 _currentLevel = MemoryManager.AppMemoryUsageLevel;
-                MemoryUsageChanged?.Invoke(_currentLevel);
+                MemoryUsageChanged?.Invoke(ToMemoryUsageType(_currentLevel));
+            }
+        }
+
+        private static MemoryUsageType ToMemoryUsageType(AppMemoryUsageLevel level)
+        {
+            switch (level)
+            {
+                case AppMemoryUsageLevel.Low:
+                    return MemoryUsageType.Low;
+                case AppMemoryUsageLevel.Medium:
+                    return MemoryUsageType.Medium;
+                default:
+                    return MemoryUsageType.High;
             }
         }
     }
