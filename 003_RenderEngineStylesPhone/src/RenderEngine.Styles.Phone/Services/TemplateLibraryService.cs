@@ -772,7 +772,7 @@ namespace RenderEngine.Styles.Services
                 if (foundStyle != null)
                 {
                     list.Remove(foundStyle);
-                    if (!string.Equals(foundStyle.FolderPath, folder, StringComparison.OrdinalIgnoreCase))
+                    if (a == 0 && !string.Equals(foundStyle.FolderPath, folder, StringComparison.OrdinalIgnoreCase))
                     {
                         // Delete old style
                         var srcFolder = await StorageFolder.GetFolderFromPathAsync(foundStyle.FolderPath);

@@ -830,7 +830,7 @@ namespace RenderEngine.Styles.Services
 
             if (asset != null &&
                 (asset.AssetType != eEdlAssetType.Title) &&
-                scene.CaptionSet.CaptionRenderPosition == eCaptionRenderPosition.Default
+                scene.CaptionSet.CaptionRenderPosition == eCaptionRenderPosition.Top
                 )
             {
                 AddCaptionsToScene(asset, scene, userScene, edlScene);
@@ -1752,7 +1752,7 @@ namespace RenderEngine.Styles.Services
             switch (value)
             {
                 default:
-                case eTextAnimationPosition.RightToLeft: return eEdlTextAnimationPosition.RightToLeft;
+                case eTextAnimationPosition.LeftAligned: return eEdlTextAnimationPosition.LeftAligned;
                 case eTextAnimationPosition.OffScreenLeft: return eEdlTextAnimationPosition.OffScreenLeft;
                 case eTextAnimationPosition.OffScreenRight: return eEdlTextAnimationPosition.OffScreenRight;
                 case eTextAnimationPosition.RightAligned: return eEdlTextAnimationPosition.RightAligned;

@@ -136,7 +136,7 @@ namespace RenderEngine.Styles.Services
                     {
                         case eSceneToOutroTransition.Default:
                             // If we have an outro transition then we minus this
-                            OutroSetting outroDescription = stylePackage.OutroScene;
+                            OutroSceneDefinition outroDescription = stylePackage.OutroScene;
                             if (outroDescription.Transition != null)
                             {
                                 length = length - outroDescription.Transition.Duration.Duration;

@@ -2,7 +2,6 @@ using RenderEngine.Services;
 using RenderEngine.Styles;
 using RenderEngine.Styles.Common;
 using RenderEngine.Styles.TemplateData;
-using RenderEngine.Styles.Services.ServerURLs;
 using RenderEngine.Styles.UserData;
 using System;
 using System.Linq;
@@ -136,9 +135,9 @@ namespace RenderEngine.Styles.Services
                 {
                     case eSceneAssetType.Video:
                         _isVideoUserClip = true;
+                        _minSceneDuration = minSceneTimes.VideoSceneClipLength;
                         InPoint = userData.SceneData[edlSceneIndex - 1].InPoint;
                         OutPoint = userData.SceneData[edlSceneIndex - 1].OutPoint;
-                        _minSceneDuration = minSceneTimes.VideoSceneClipLength;
                         break;
 
                     case eSceneAssetType.Image:
@@ -156,7 +155,7 @@ namespace RenderEngine.Styles.Services
                 }
                 else
                 {
-                    if ((template.Scenes[edlSceneIndex - 1].ClipMask != null) && (template.Scenes[edlSceneIndex - 1].ClipMask.MaskType != RenderEngine.Styles.TemplateData.ClipMask.eMaskType.None))
+                    if ((template.Scenes[edlSceneIndex - 1].ClipMask != null) && (template.Scenes[edlSceneIndex - 1].ClipMask.MaskType != RenderEngine.Styles.TemplateData.eMaskType.None))
                     {
                         _defaultTextFont = GetFont(template.FontSet.MaskFont);
                         _defaultSubTextFont = GetFont(template.FontSet.SubCaptionFont);

@@ -1,5 +1,4 @@
 using RenderEngine.Extensions;
-using RenderEngine.Styles.Services.StyleLoader;
 using RenderEngine.Styles.TemplateData.Downloadable;
 
 namespace RenderEngine.Styles.Services

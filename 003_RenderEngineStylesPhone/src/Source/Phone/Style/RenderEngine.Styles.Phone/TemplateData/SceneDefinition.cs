@@ -1,4 +1,3 @@
-using RenderEngine.Styles.ComponentModel;
 using System;
 using System.Xml.Serialization;
 

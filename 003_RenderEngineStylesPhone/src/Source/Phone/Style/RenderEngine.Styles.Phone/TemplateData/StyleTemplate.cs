@@ -1,6 +1,5 @@
 using RenderEngine.FileExchange;
 using RenderEngine.Helpers;
-using RenderEngine.Styles.ComponentModel;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,4 +1,3 @@
-using RenderEngine.Styles.ComponentModel;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
