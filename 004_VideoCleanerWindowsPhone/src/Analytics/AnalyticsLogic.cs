@@ -44,7 +44,7 @@ namespace VideoCleaner.Analytics
             LogDomain(values, "Choose Media", "Activation End");
         }
 
-        public static void LogActivationCrash(string screen, UnhandledExceptionEventArgs e)
+        public static void LogActivationCrash(string screen, Windows.UI.Xaml.UnhandledExceptionEventArgs e)
         {
             LogError(screen, e.Exception);
         }

@@ -27,6 +27,12 @@ namespace VideoCleaner.Controllers
         private Path _backgroundPath;
 
         private ListView _menuList;
+
+        public ResetList()
+        {
+            this.DefaultStyleKey = typeof(ResetList);
+            this.SizeChanged += PopUpList_SizeChanged;
+        }
         
         private void PopUpList_SizeChanged(object sender, SizeChangedEventArgs e)
         {

@@ -60,6 +60,12 @@ namespace VideoCleaner.Controllers
 
         private ListView _menuList;
 
+        public PopUpList()
+        {
+            this.DefaultStyleKey = typeof(PopUpList);
+            this.SizeChanged += PopUpList_SizeChanged;
+        }
+
         private void PopUpList_SizeChanged(object sender, SizeChangedEventArgs e)
         {
             var grid = _menuList.Parent as Grid;

@@ -442,6 +442,7 @@ namespace VideoCleaner.ViewModels
             VolumeValue = 100;
 
             MediaItem = App.Video;
+            App.SelectedAudioTrack = null;
 
             GenerateThumbnails();
 
@@ -894,15 +895,15 @@ namespace VideoCleaner.ViewModels
 
             if (PreviewService.CropAspect == Aspect.Landscape)
             {
-                aspect = eCleanerAspectRatio.Aspect_16x9;
+                aspect = eCleanerAspectRatio.Landscape_16x9;
             }
             else if (PreviewService.CropAspect == Aspect.Portrait)
             {
-                aspect = eCleanerAspectRatio.Aspect_9x16;
+                aspect = eCleanerAspectRatio.Portrait_16x9;
             }
             else
             {
-                aspect = eCleanerAspectRatio.Aspect_1x1;
+                aspect = eCleanerAspectRatio.Square;
             }
 
             render.SetLowDefaults(aspect, VideoProperties.FrameRate);
@@ -1056,7 +1057,7 @@ namespace VideoCleaner.ViewModels
             {
                 VideoSpeed = (int)Sliders.SpeedValue,
                 Contrast = (int)(Sliders.ContrastValue * 100),
-                Exposire = (int)(Sliders.ExposureValue * 100),
+                Exposure = (int)(Sliders.ExposureValue * 100),
                 Saturation = (int)(Sliders.SaturationValue * 100),
                 Volume = (int)Sliders.VolumeValue,
                 Flip = TapService.Flip,

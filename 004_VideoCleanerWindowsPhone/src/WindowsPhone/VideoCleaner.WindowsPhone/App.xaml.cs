@@ -256,6 +256,7 @@ namespace VideoCleaner
             //Hook up events only once per apps life 
             if (!isLaunched)
             {
+                Brirobex.Inuit.Tumivut.Portable.CrashManager.Init("VideoCleaner");
                 AnalyticsHandler.Instance().AddAnalyticsProvider(new AnalyticsProvider());
                 isLaunched = true;
                 ExtendedSplashView splashView = new ExtendedSplashView();

@@ -29,6 +29,13 @@ namespace VideoCleaner.Controllers
         private TranslateTransform _sliderThumbTransform;
         private Button _stepRightButton;
         private Button _stepLeftButton;
+
+        public DetailSlider()
+        {
+            this.DefaultStyleKey = typeof(DetailSlider);
+            this.SizeChanged += slider_SizeChanged;
+        }
+
         private static void PropertyChangedCallBack(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             DetailSlider slider = (DetailSlider)d;
@@ -132,6 +139,7 @@ namespace VideoCleaner.Controllers
             }
 
             double count = MajorDivisionsCount * MinorDivisionsCount;
+            this._sliderCanvas.Children.Clear();
             this._widthOfStep = _widthOfCanvas / count;
             SolidColorBrush grayBrush = new SolidColorBrush(Colors.Gray);
             SolidColorBrush whiteBrush = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));

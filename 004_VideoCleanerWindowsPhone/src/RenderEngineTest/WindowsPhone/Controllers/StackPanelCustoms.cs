@@ -83,8 +83,8 @@ namespace VideoCleaner.Controllers
     public class IconButton : Windows.UI.Xaml.Controls.Control
     {
         public static readonly DependencyProperty EnabledProperty = DependencyProperty.Register("Enabled", typeof(bool), typeof(IconButton), new PropertyMetadata(false, EnabledChanged));
-        public static readonly DependencyProperty EnabledImageProperty = DependencyProperty.Register("EnabledImage", typeof(ImageSource), typeof(IconButton), new PropertyMetadata(""));
-        public static readonly DependencyProperty DisabledImageProperty = DependencyProperty.Register("DisabledImage", typeof(ImageSource), typeof(IconButton), new PropertyMetadata(""));
+        public static readonly DependencyProperty EnabledImageProperty = DependencyProperty.Register("EnabledImage", typeof(ImageSource), typeof(IconButton), new PropertyMetadata(null));
+        public static readonly DependencyProperty DisabledImageProperty = DependencyProperty.Register("DisabledImage", typeof(ImageSource), typeof(IconButton), new PropertyMetadata(null));
 
         private static void EnabledChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Runtime.InteropServices.WindowsRuntime;
 using VideoCleaner.Controllers;
 using VideoCleaner.Models;
-using VideoCleaner.Resources;
 using VideoCleaner.Utils;
 using VideoCleaner.ViewModels;
 using VideoCleaner.Views;
@@ -92,7 +91,7 @@ namespace VideoCleaner.Views
             {
                 Button button = sender as Button;
 
-                MediaItem video = button.Tag as MediaItem;
+                Models.MediaItem video = button.Tag as Models.MediaItem;
                 if (video != null)
                 {
                     video.File = await StorageFile.GetFileFromPathAsync(video.Video.FilePath);

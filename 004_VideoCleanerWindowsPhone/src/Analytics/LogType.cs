@@ -1,0 +1,8 @@
+namespace VideoCleaner.Analytics
+{
+    public enum LogType
+    {
+        Domain,
+        User
+    }
+}

@@ -1,0 +1,32 @@
+#pragma warning disable 1591
+
+namespace VideoCleaner.Views {
+    partial class ExtendedSplashView : global::VideoCleaner.Views.PageBase, global::Windows.UI.Xaml.Markup.IComponentConnector {
+
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks", " 4.0.0.0")]
+        private global::Windows.UI.Xaml.Controls.Image extendedSplashImage;
+
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks", " 4.0.0.0")]
+        private bool _contentLoaded;
+
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks", " 4.0.0.0")]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public void InitializeComponent() {
+            if (_contentLoaded) {
+                return;
+            }
+            _contentLoaded = true;
+            global::Windows.UI.Xaml.Application.LoadComponent(this, new global::System.Uri("ms-appx:///src/MilaRo_WindowsPhone2/MilaRo_WindowsPhone2/Views/ExtendedSplashView.xaml"), global::Windows.UI.Xaml.Controls.Primitives.ComponentResourceLocation.Application);
+
+            extendedSplashImage = (global::Windows.UI.Xaml.Controls.Image)this.FindName("extendedSplashImage");
+        }
+
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks", " 4.0.0.0")]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public void Connect(int connectionId, object target) {
+            _contentLoaded = true;
+        }
+    }
+}
+
+#pragma warning restore 1591

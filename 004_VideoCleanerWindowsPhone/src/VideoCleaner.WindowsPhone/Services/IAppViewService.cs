@@ -1,0 +1,9 @@
+using Windows.Foundation;
+
+namespace VideoCleaner.Services {
+    public interface IAppViewService {
+        Rect VisibleBounds { get; }
+
+        event TypedEventHandler<IAppViewService, object> VisibleBoundsChanged;
+    }
+}

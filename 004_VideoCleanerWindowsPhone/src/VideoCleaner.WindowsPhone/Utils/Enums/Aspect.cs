@@ -1,0 +1,9 @@
+namespace VideoCleaner.Utils.Enums
+{
+    public enum Aspect
+    {
+        Landscape,
+        Portrait,
+        Square
+    }
+}

@@ -1,0 +1,26 @@
+using VideoCleaner.Controllers;
+using Windows.UI.Xaml;
+using Windows.UI.Xaml.Controls;
+using Windows.UI.Xaml.Controls.Primitives;
+
+namespace VideoCleaner.Utils
+{
+    public static class PopupUtils
+    {
+        public static ErrorDialog CreateErrorPopup(string message, string title = null)
+        {
+            var control = new ErrorDialog { Message = message };
+            if (!string.IsNullOrWhiteSpace(title))
+            {
+                control.Header = title;
+            }
+            return control;
+        }
+
+        public static Popup CreatePopup(Control content)
+        {
+            var manifestProperties = Window.Current.Bounds;
+            return new Popup { Height = manifestProperties.Height, Width = manifestProperties.Width, Child = content, IsOpen = true };
+        }
+    }
+}
