@@ -42,7 +42,7 @@ namespace VideoCleaner.Services
                 _resetList.ResetSelected += ResetList_ResetSelected;
             }
 
-            if (_resetList.Visibility == Visibility.Visible)
+            if (_resetList.Visibility == Visibility.Visible && _resetList.ItemsSource[0].Tag == (string)item.Tag)
             {
                 ResetDone();
                 return;

@@ -189,7 +189,7 @@ namespace ZalveNo.Controls.Common
         {
             var delta = e.Delta.Translation.X / ActualWidth;
 
-            if (sender == _startButton)
+            if ((TrimBarButton)sender == _startButton)
             {
                 TrimStartPercent = Math.Max(0, Math.Min(TrimEndPercent - MinTrimPercent, TrimStartPercent + delta));
             }
