@@ -76,7 +76,6 @@ namespace RenderEngine
     public interface ICleanerJob
     {
         IAsyncOperationWithProgress<IRenderStatistics, IRenderProgress> RenderAsync();
-        IRenderStatistics RenderStats { get; }
     }
 
     internal sealed class RenderProgress : IRenderProgress

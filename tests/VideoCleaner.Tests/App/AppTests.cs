@@ -6,6 +6,7 @@ using Caliburn.Micro;
 using Microsoft.ApplicationInsights.Channel;
 using Microsoft.ApplicationInsights.DataContracts;
 using Microsoft.ApplicationInsights.Extensibility;
+using RenderEngine.Styles.Services;
 using VideoCleaner.Analytics;
 using VideoCleaner.Models;
 using VideoCleaner.ViewModels;
@@ -61,6 +62,23 @@ namespace VideoCleaner.Tests.App
             var sent = Channel.Items.OfType<EventTelemetry>().Single(e => e.Name == "Edit Audio Test");
             Assert.Equal(new[] { "Track=Submerged" }, sent.Properties.Select(p => p.Key + "=" + p.Value));
             Assert.Contains(Channel.Items.OfType<PageViewTelemetry>(), p => p.Name == "AboutViewTest");
+        }
+
+        // Job 19: the save is logged with the adjustments as the sliders set them (-1..1), not cut to whole numbers.
+        [Fact]
+        public void SaveLogsAdjustmentsAsSliderValues()
+        {
+            // CleanerSettings' constructor reads Colors.Black (Windows Runtime); LogSave reads only the values set here.
+            var settings = (CleanerSettings)RuntimeHelpers.GetUninitializedObject(typeof(CleanerSettings));
+            settings.Exposure = -50;
+            settings.Contrast = 25;
+            settings.Saturation = 100;
+
+            AnalyticsLogic.LogSave(settings, "Landscape_16x9", "LOW", "1.0", "10");
+
+            Dictionary<string, string> values;
+            lock (Recorder.Events) values = Recorder.Events.Single(e => e.Event == "Edit Save").Values.ToDictionary(v => v.Key, v => v.Value);
+            Assert.Equal(new[] { (-0.5).ToString(), 0.25.ToString(), 1d.ToString() }, new[] { values["Exposure"], values["Contrast"], values["Saturation"] });
         }
 
         // Job 3: the chooser shows App.Videos grouped by the day they were taken, newest first.

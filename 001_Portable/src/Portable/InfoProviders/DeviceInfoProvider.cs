@@ -32,7 +32,8 @@ namespace Brirobex.Inuit.Suite.Portable.InfoProviders
                 {
                     DeviceModel = deviceInfo.SystemSku,
                     DeviceManufacturer = deviceInfo.SystemManufacturer,
-                    OperatingSystem = deviceInfo.OperatingSystem
+                    OperatingSystem = deviceInfo.OperatingSystem,
+                    FirmwareVersion = deviceInfo.SystemFirmwareVersion
                 };
                 _provider = info;
 

@@ -543,6 +543,8 @@ namespace VideoCleaner.ViewModels
         {
             HardwareButtons.BackPressed -= HardwareBackPressed;
             _navigationService.Navigating -= _navigationService_Navigating;
+            DataTransferManager.GetForCurrentView().DataRequested -= DataTransferManagerOnDataRequested;
+            DataTransferManager.GetForCurrentView().TargetApplicationChosen -= dataTransferManager_TargetApplicationChosen;
         }
 
         /// <summary>
@@ -1254,6 +1256,8 @@ namespace VideoCleaner.ViewModels
             AnalyticsLogic.LogShareStart();
 
             var manager = DataTransferManager.GetForCurrentView();
+            manager.DataRequested -= DataTransferManagerOnDataRequested;
+            manager.TargetApplicationChosen -= dataTransferManager_TargetApplicationChosen;
             manager.DataRequested += DataTransferManagerOnDataRequested;
             manager.TargetApplicationChosen += dataTransferManager_TargetApplicationChosen;
             DataTransferManager.ShowShareUI();
@@ -1313,6 +1317,12 @@ namespace VideoCleaner.ViewModels
         /// <param name="e">The selected audio item in the list of music</param>
         private void musicPopup_SelectedItemChanged(object sender, EventArgs e)
         {
+            // the popup set to the track that is already chosen (as GetAudioItem does on reset) is no new choice: no undo
+            if (musicPopup.SelectedItem == App.SelectedAudioTrack)
+            {
+                return;
+            }
+
             if (App.SelectedAudioTrack == null)
             {
                 UndoService.AddUndo(GetAudioItem, -1);
