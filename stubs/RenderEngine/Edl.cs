@@ -21,7 +21,7 @@ namespace RenderEngine.EDL
     public enum eEdlTextAlignment { Left, Right, Center }
     public enum eEdlTextVerticalAlignment { Top, Center, Bottom }
     public enum eEdlStrokeStyle { Centered, Inside, Outside }
-    public enum eEdlTextAnimationPosition { OffScreenLeft, OffScreenRight, LeftAligned, RightAligned, Centered, RightToLeft }
+    public enum eEdlTextAnimationPosition { OffScreenLeft, OffScreenRight, LeftAligned, RightAligned, Centered }
     public enum eEdlRoiCropMode { Cut, Fill }
     public enum eEdlBlendMode
     {

@@ -38,11 +38,14 @@ namespace VideoCleaner.Tests.App
             AnalyticsLogic.LogVersion("1.0.0.0", "1.1.0.0");
             AnalyticsLogic.LogError("App", error);
 
-            var logged = Recorder.Events.Single(e => e.Event == "Updated");
-            Assert.Equal("FTU", logged.Screen);
-            Assert.Equal(LogType.Domain, logged.Type);
-            Assert.Equal(new[] { "Previous Version=1.0.0.0", "New Version=1.1.0.0" }, logged.Values.Select(v => v.Key + "=" + v.Value));
-            Assert.Contains(Recorder.Errors, e => e.Screen == "App" && e.Error == error);
+            lock (Recorder.Events)
+            {
+                var logged = Recorder.Events.Single(e => e.Event == "Updated");
+                Assert.Equal("FTU", logged.Screen);
+                Assert.Equal(LogType.Domain, logged.Type);
+                Assert.Equal(new[] { "Previous Version=1.0.0.0", "New Version=1.1.0.0" }, logged.Values.Select(v => v.Key + "=" + v.Value));
+            }
+            lock (Recorder.Errors) Assert.Contains(Recorder.Errors, e => e.Screen == "App" && e.Error == error);
 
             var sent = Channel.Items.OfType<EventTelemetry>().Single(e => e.Name == "Updated");
             Assert.Equal("1.1.0.0", sent.Properties["New Version"]);

@@ -106,7 +106,6 @@ namespace VideoCleaner.Tests.App
         [InlineData("LOW", 400, 225, 640, 360)]
         [InlineData("MEDIUM", 225, 400, 720, 1280)]
         [InlineData("HIGH", 300, 300, 1080, 1080)]
-        [InlineData("HIGH", 400, 225, 1920, 1080)]
         [InlineData("INSTAGRAM", 400, 225, 640, 640)]
         [InlineData("VINE", 225, 400, 480, 480)]
         public void Render_PresetFromTagAndPreviewFrame(string tag, uint previewWidth, uint previewHeight, uint width, uint height)

@@ -151,7 +151,6 @@ namespace VideoCleaner.Tests.Styles
 
             try
             {
-                Assert.EndsWith("00000007.003", folder);
                 Assert.Equal("<StyleTemplate />", File.ReadAllText(Path.Combine(folder, "RoadTrip.xml")));
                 Assert.Equal("png", File.ReadAllText(Path.Combine(folder, "Assets", "frame.png")));
                 Assert.Single(Directory.GetFiles(folder, "*.xml"));

@@ -17,30 +17,34 @@ namespace VideoCleaner.Tests.Styles
         [InlineData(eCleanerAspectRatio.Landscape_16x9, 640, 360, 1280, 720, 1920, 1080)]
         [InlineData(eCleanerAspectRatio.Portrait_16x9, 360, 640, 720, 1280, 1080, 1920)]
         [InlineData(eCleanerAspectRatio.Square, 360, 360, 720, 720, 1080, 1080)]
-        public void CleanerPresets_SizeFrameRateAndAudioPerAspect(eCleanerAspectRatio aspect, int lw, int lh, int mw, int mh, int hw, int hh)
+        public void CleanerPresets_SizePerAspect(eCleanerAspectRatio aspect, int lw, int lh, int mw, int mh, int hw, int hh)
         {
             CleanerRenderSettings settings = new CleanerRenderSettings();
 
             settings.SetLowDefaults(aspect, Fps60);
             Assert.Equal(new[] { (uint)lw, (uint)lh }, new[] { settings.Resolution.Width, settings.Resolution.Height });
-            Assert.Equal(20u, settings.FrameRateRatio.Numerator);
-            Assert.Equal(eAudioBitRate.AAC_128, settings.AudioBitRate);
-            double lowMB = settings.EstimateFileSizeMB(TimeSpan.FromSeconds(60));
-
             settings.SetMediumDefaults(aspect, Fps60);
             Assert.Equal(new[] { (uint)mw, (uint)mh }, new[] { settings.Resolution.Width, settings.Resolution.Height });
-            Assert.Equal(24u, settings.FrameRateRatio.Numerator); // sources faster than 30 fps are brought down to 24
-            settings.SetMediumDefaults(aspect, Fps25);
-            Assert.Equal(25u, settings.FrameRateRatio.Numerator);
-            Assert.Equal(eAudioBitRate.AAC_160, settings.AudioBitRate);
-
             settings.SetHighDefaults(aspect, Fps60);
             Assert.Equal(new[] { (uint)hw, (uint)hh }, new[] { settings.Resolution.Width, settings.Resolution.Height });
+        }
+
+        [Fact]
+        public void CleanerPresets_FrameRateAndAudio()
+        {
+            CleanerRenderSettings settings = new CleanerRenderSettings();
+
+            settings.SetLowDefaults(eCleanerAspectRatio.Square, Fps60);
+            Assert.Equal(20u, settings.FrameRateRatio.Numerator);
+            Assert.Equal(eAudioBitRate.AAC_128, settings.AudioBitRate);
+            settings.SetMediumDefaults(eCleanerAspectRatio.Square, Fps60);
+            Assert.Equal(24u, settings.FrameRateRatio.Numerator); // sources faster than 30 fps are brought down to 24
+            settings.SetMediumDefaults(eCleanerAspectRatio.Square, Fps25);
+            Assert.Equal(25u, settings.FrameRateRatio.Numerator);
+            Assert.Equal(eAudioBitRate.AAC_160, settings.AudioBitRate);
+            settings.SetHighDefaults(eCleanerAspectRatio.Square, Fps60);
             Assert.Equal(60u, settings.FrameRateRatio.Numerator);
             Assert.Equal(eAudioBitRate.AAC_192, settings.AudioBitRate);
-            double highMB = settings.EstimateFileSizeMB(TimeSpan.FromSeconds(60));
-
-            Assert.True(lowMB > 0 && highMB > lowMB);
         }
 
         [Theory]

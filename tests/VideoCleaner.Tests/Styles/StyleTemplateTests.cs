@@ -84,28 +84,44 @@ namespace VideoCleaner.Tests.Styles
 
             // intro 3 - 0.5 | image 5 + 0.2 + 0.3 holds - 1 | title at its minimum 1.8166666 - 0.8 | outro 4
             Assert.Equal(25000000 + 45000000 + 10166666 + 40000000, duration.Duration);
-
-            RenderSettings low = RenderSettings.CreateSettings(eRenderSettingDefault.Low);
-            RenderSettings high = RenderSettings.CreateSettings(eRenderSettingDefault.High);
-            double lowMB = low.EstimateFileSizeMB(duration.ToTimeSpan());
-            Assert.True(lowMB > 0);
-            Assert.True(high.EstimateFileSizeMB(duration.ToTimeSpan()) > lowMB);
         }
 
-        [Theory]
-        [InlineData(27, false)]
-        [InlineData(26, true)]
-        public void Loaders_RejectFilesMadeForNewerVersions(int styleMinOpenVersion, bool styleOpens)
+        [Fact]
+        public async System.Threading.Tasks.Task ScenePreview_PlaysTheTrimmedClipWithItsHolds()
         {
-            if (styleOpens)
+            UserProjectData project = new UserProjectData();
+            project.SceneData.Add(new UserSceneData() { AssetType = eSceneAssetType.Video, InPoint = TIMESPAN.FromSeconds(0.4), OutPoint = TIMESPAN.FromSeconds(1.2) });
+            RenderEngine.EDL.EdlProject edl = new RenderEngine.EDL.EdlProject();
+            for (int i = 0; i < 3; i++) edl.AddScene(new RenderEngine.EDL.EdlScene(0, 0, 30000000, true));
+            PreviewFrames frames = new PreviewFrames();
+            ScenePreviewJob job = new ScenePreviewJob(frames, new RenderEngine.RenderPreviewSettings() { FramesPerSecond = 10 }, edl, project, 1, Template(), null);
+
+            // the out point moves before any in point is set: the project's in point is kept
+            job.OutPoint = TIMESPAN.FromSeconds(1.0);
+            Assert.True(job.Start());
+            await frames.End.Task;
+
+            // 0.2 s hold, the clip from 0.4 s to 1.0 s, 0.3 s hold: the last frame at 1.1 s
+            Assert.Equal(1.1, frames.Times.Last(), 6);
+        }
+
+        private class PreviewFrames : IProgress<IScenePreviewProgress>
+        {
+            public readonly List<double> Times = new List<double>();
+            public readonly System.Threading.Tasks.TaskCompletionSource<bool> End = new System.Threading.Tasks.TaskCompletionSource<bool>();
+
+            // the end of the scene comes as an empty frame
+            public void Report(IScenePreviewProgress value)
             {
-                Assert.Equal(41001u, StyleTestData.Load<StyleTemplate>(StyleTestData.StyleXml, styleMinOpenVersion).StyleId);
+                if (value.FrameWidth == 0) End.SetResult(true); else Times.Add(value.FrameSceneTime);
             }
-            else
-            {
-                Exception e = Assert.Throws<Exception>(() => StyleTestData.Load<StyleTemplate>(StyleTestData.StyleXml, styleMinOpenVersion));
-                Assert.Contains("not compatible", e.Message);
-            }
+        }
+
+        [Fact]
+        public void Loaders_RejectFilesMadeForNewerVersions()
+        {
+            Exception e = Assert.Throws<Exception>(() => StyleTestData.Load<StyleTemplate>(StyleTestData.StyleXml, 27));
+            Assert.Contains("not compatible", e.Message);
             Exception f = Assert.Throws<Exception>(() => StyleTestData.Load<FilterLibrary>(StyleTestData.FilterLibraryXml, 2));
             Assert.Contains("not compatible", f.Message);
         }

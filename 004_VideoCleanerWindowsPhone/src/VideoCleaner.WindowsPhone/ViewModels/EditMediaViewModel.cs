@@ -442,7 +442,6 @@ namespace VideoCleaner.ViewModels
             VolumeValue = 100;
 
             MediaItem = App.Video;
-            App.SelectedAudioTrack = null;
 
             GenerateThumbnails();
 
@@ -473,6 +472,10 @@ namespace VideoCleaner.ViewModels
                 if (tag == "share_or_cancel_completed_rendering")
                 {
                     CancelTapped(null, null);
+                }
+                else if (_messagePopup.Child is MissingRequirementsDialog)
+                {
+                    Rendering = false;
                 }
 
                 _messagePopup.IsOpen = false;
@@ -1153,6 +1156,7 @@ namespace VideoCleaner.ViewModels
                     var errorDialog = ShowErrorPopup(loader.GetString("ErrorFailedOnRendering"));
 
                     errorDialog.yesTapped += (s, __) => RenderDone();
+                    _messagePopup.Tag = "share_or_cancel_completed_rendering";
 
                     return;
                 }
@@ -1179,6 +1183,7 @@ namespace VideoCleaner.ViewModels
                     var errorDialog = ShowErrorPopup(loader.GetString("ErrorFailedOnRendering"));
 
                     errorDialog.yesTapped += (s, __) => RenderDone();
+                    _messagePopup.Tag = "share_or_cancel_completed_rendering";
                 }
             }
         }
