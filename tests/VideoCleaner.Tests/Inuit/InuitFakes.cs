@@ -96,6 +96,23 @@ namespace VideoCleaner.Tests.Inuit
             Task.FromResult(new UploadContent(new MemoryStream(((FakeFile) file).Content.ToArray()), "application/json"));
     }
 
+    // Content that cannot be read once, then the file's bytes; and an upload that throws, as a transport error would.
+    internal class FailingOnceContentProvider : IUploadContentProvider
+    {
+        private bool _failed;
+        public Task<UploadContent> Generate(IFile file)
+        {
+            if (!_failed) { _failed = true; throw new IOException("read failed"); }
+            return new RawContentProvider().Generate(file);
+        }
+    }
+
+    internal class ThrowingHttpUploader : IHttpUploader
+    {
+        public int Calls;
+        public Task<bool> UploadData(Stream data, string contentType) { Calls++; throw new IOException("network failed"); }
+    }
+
     internal class FakeNetworkAdapter : INetworkInformationAdapter
     {
         public ConnectionProfile GetInternetConnectionProfile() => null;

@@ -135,6 +135,22 @@ namespace VideoCleaner.Tests.Inuit
         }
 
         [Fact]
+        public async Task AFailedContentReadFreesTheUploaderAndAThrowingUploadKeepsTheFile()
+        {
+            var http = new ThrowingHttpUploader();
+            var uploader = new FileUploader(new FailingOnceContentProvider(), http, new TestInternetTrigger(true), null);
+            var folder = new FakeFolder();
+            var file = (FakeFile) folder.OpenFile("log");
+            file.Content.Write(new byte[] { 1 });
+
+            uploader.InitUpload(new List<IFile> { file });
+            uploader.AddToQueue(file);
+
+            await WaitUntil(() => http.Calls == 1);
+            Assert.Contains(file, folder.Files);
+        }
+
+        [Fact]
         public void SettingsAreReadByKeyThroughTheCrashManagerChain()
         {
             var settings = CrashManagerSettings.Parse("app", new Dictionary<string, object>

@@ -64,7 +64,9 @@ namespace Brirobex.Inuit.Suite.Portable.Tumivut
 
         private static void OnWindowActiviated(object sender, WindowActivatedEventArgs eventArgs)
         {
-            Frame frame = (Frame)Window.Current.Content;
+            Frame frame = Window.Current.Content as Frame;
+            if (frame == null)
+                return;
             _crashFrameObserver = new CrashFrameObserver(frame);
             _exceptionManager.UpdateCrashFrameObserver(_crashFrameObserver);
             Window.Current.Activated -= _windowActivated;

@@ -57,14 +57,18 @@ namespace Brirobex.Inuit.Suite.Portable.Uploader
 
             EnableDisableTriggers(false);
 
-            
-            await ProcessQueue(_uploadFileQueue);
-
-            lock (UploadLock)
+            try
             {
-                _uploadInProgress = false;
+                await ProcessQueue(_uploadFileQueue);
             }
-            EnableDisableTriggers(true);
+            finally
+            {
+                lock (UploadLock)
+                {
+                    _uploadInProgress = false;
+                }
+                EnableDisableTriggers(true);
+            }
             return true;
         }
 
@@ -157,7 +161,7 @@ namespace Brirobex.Inuit.Suite.Portable.Uploader
                 }
                 catch (Exception)
                 {
-                    file.DeleteAsync();
+                    // keep the file: the next start queues it again
                 }
             }
 

@@ -131,6 +131,10 @@ namespace Brirobex.Inuit.Suite.Portable.Appenders
             catch (Exception)
             {
                 _file = null;
+                foreach (var item in temp)
+                {
+                    _bufferedItems.Enqueue(item);
+                }
             }
             finally
             {

@@ -15,6 +15,7 @@ namespace Brirobex.Inuit.Tumivut.WPA81
         public void Start()
         {
             MemoryManager.AppMemoryUsageIncreased += OnAppMemoryUsageIncreased;
+            MemoryManager.AppMemoryUsageDecreased += OnAppMemoryUsageIncreased;
         }
 
         public event MemoryManagerEventHandler MemoryUsageChanged;
