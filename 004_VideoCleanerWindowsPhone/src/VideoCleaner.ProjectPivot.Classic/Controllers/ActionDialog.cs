@@ -60,7 +60,7 @@ namespace VideoCleaner.Controllers
                 _cancelText = resourceLoader.GetString("Cancel");
             }
 
-            _header.Text = _headerText;
+            _header.Text = _headerText.ToUpper();
             _content.Text = _messageText;
             _ok.Content = _okText;
             _cancel.Content = _cancelText;

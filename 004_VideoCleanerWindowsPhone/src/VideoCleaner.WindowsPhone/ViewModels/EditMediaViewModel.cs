@@ -1056,6 +1056,7 @@ namespace VideoCleaner.ViewModels
         /// <param name="s">The render setting</param>
         private async void StartRendering(string s)
         {
+            Rendering = true;
             RenderingProgress.ProgressOpacity = 0.2;
 
             RenderingService = new RenderingService(VideoStorageFile, RenderingProgress)
@@ -1111,8 +1112,6 @@ namespace VideoCleaner.ViewModels
             RenderingService.StartRendering(s, resolution);
 
             BottomBar.Rendering = true;
-
-            Rendering = true;
         }
 
         /// <summary>
@@ -1310,9 +1309,9 @@ namespace VideoCleaner.ViewModels
 
             var item = App.Music.First(x => x.Id == id);
 
-            musicPopup.SelectedItem = item;
-
             ChangeSelectedMusic(item);
+
+            musicPopup.SelectedItem = item;
         }
 
         /// <summary>

@@ -117,9 +117,9 @@ namespace VideoCleaner.Controllers
                 double disValueDistance = (MaxValue - MinValue) / MajorDivisionsCount;
                 for (int i = 0; i <= MajorDivisionsCount; i++)
                 {
-                    if (value <= (1.5 + i) * disValueDistance)
+                    if (value <= MinValue + (0.5 + i) * disValueDistance)
                     {
-                        value = disValueDistance*(i+1);                        
+                        value = MinValue + disValueDistance*i;
                         break;
                     }                    
                 }

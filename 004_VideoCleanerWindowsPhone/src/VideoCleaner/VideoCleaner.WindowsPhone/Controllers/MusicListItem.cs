@@ -14,6 +14,7 @@ namespace VideoCleaner.Controllers
     public sealed class MusicListItem : Control
     {
         private Button _playPauseButton;
+        private IRandomAccessStream _stream;
 
         public static readonly DependencyProperty IsPlayingProperty = DependencyProperty.Register(
             "IsPlaying", 
@@ -62,8 +63,8 @@ namespace VideoCleaner.Controllers
 
             if (IsPlaying)
             {
-                IRandomAccessStream stream = await item.StorageFile.OpenAsync(Windows.Storage.FileAccessMode.Read);
-                MusicPlayer.SetSource(stream, item.StorageFile.ContentType);
+                _stream = await item.StorageFile.OpenAsync(Windows.Storage.FileAccessMode.Read);
+                MusicPlayer.SetSource(_stream, item.StorageFile.ContentType);
             }
             else
             {
@@ -91,6 +92,11 @@ namespace VideoCleaner.Controllers
         {
             MusicPlayer.Stop();
             MusicPlayer.Source = null;
+            if (_stream != null)
+            {
+                _stream.Dispose();
+                _stream = null;
+            }
             IsPlaying = false;
 
             updatePlayPauseButtonState();

@@ -30,6 +30,7 @@ namespace VideoCleaner.Views
         private Windows.UI.Xaml.Controls.Primitives.Popup _messagePopup;
         private MediaElement _playingThumbnail;
         private SymbolIcon _playingPlayPause;
+        private IRandomAccessStream _playingStream;
 
         public ChooseMediaView()
         {
@@ -133,6 +134,7 @@ namespace VideoCleaner.Views
                         this._playingThumbnail.MediaEnded -= _playingThumbnail_MediaEnded;
                         this._playingThumbnail.Stop();
                         this._playingThumbnail.Source = null;
+                        this._playingStream?.Dispose();
                         this._playingThumbnail.Visibility = Visibility.Collapsed;
                         this._playingPlayPause.Symbol = Symbol.Play;
                         this._playingThumbnail = null;
@@ -142,10 +144,10 @@ namespace VideoCleaner.Views
                     playPauseIcon.Symbol = Symbol.Pause;
 
                     this._playingThumbnail = mediaElement;
-                    var streamClip = await video.File.OpenAsync(FileAccessMode.Read);
+                    this._playingStream = await video.File.OpenAsync(FileAccessMode.Read);
                     this._playingThumbnail.Visibility = Visibility.Visible;
 
-                    this._playingThumbnail.SetSource(streamClip, video.File.ContentType);
+                    this._playingThumbnail.SetSource(this._playingStream, video.File.ContentType);
                     this._playingThumbnail.MediaEnded += _playingThumbnail_MediaEnded;
                     this._playingThumbnail.MediaFailed += _playingThumbnail_MediaFailed;
                 }
@@ -186,6 +188,7 @@ namespace VideoCleaner.Views
             this._playingThumbnail.MediaEnded -= _playingThumbnail_MediaEnded;
             this._playingThumbnail.Stop();
             this._playingThumbnail.Source = null;
+            this._playingStream?.Dispose();
             this._playingThumbnail.Visibility = Visibility.Collapsed;
             this._playingPlayPause.Symbol = Symbol.Play;
             this._playingThumbnail = null;

@@ -76,6 +76,8 @@ namespace VideoCleaner.Controllers
             var text = loader.GetString("EditMediaUndoContent");
 
             _undoText = String.Format(text, TranslatedName(name));
+            if (_content != null)
+                _content.Text = _undoText;
         }
 
         private string TranslatedName(string name)
