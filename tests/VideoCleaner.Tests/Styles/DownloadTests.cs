@@ -124,12 +124,13 @@ namespace VideoCleaner.Tests.Styles
         [InlineData(eStyleDownloadFlags.DownloadStylePreview | eStyleDownloadFlags.DownloadLargeMoodPreview, 300)]
         [InlineData(eStyleDownloadFlags.DownloadStylePreview | eStyleDownloadFlags.DownloadSmallMoodPreview, 200)]
         [InlineData(eStyleDownloadFlags.DownloadSmallMoodPreview | eStyleDownloadFlags.DownloadLargeMoodPreview, 100)]
-        public void DownloadSize_IsThatOfThePackagePickedForTheFlags(eStyleDownloadFlags flags, long size)
+        public async Task DownloadSize_IsThatOfThePackagePickedForTheFlags(eStyleDownloadFlags flags, long size)
         {
             IStyleCatalog catalog = StyleDownloaderService.CreateCatalog(ReadCatalog(), new Uri("http://127.0.0.1/c.xml"), new InstalledStyles());
 
             Assert.Equal(size, catalog.AllStyles[0].GetDownloadSize(flags));
             Assert.Equal(0, catalog.AllStyles[1].GetDownloadSize(flags));
+            await Assert.ThrowsAsync<InvalidOperationException>(() => catalog.AllStyles[1].DownloadAndInstallAsync(flags));
         }
 
         [Fact]

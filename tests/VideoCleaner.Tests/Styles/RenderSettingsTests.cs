@@ -76,6 +76,10 @@ namespace VideoCleaner.Tests.Styles
             RenderSettings custom = new RenderSettings() { Resolution = resolution, AudioBitRate = eAudioBitRate.Default };
             Assert.Equal(audio, custom.GetEdlRenderSettings(false).AudioBitRate);
 
+            // a copy keeps an audio bit rate set by hand
+            ExpertRenderSettings expert = new ExpertRenderSettings() { AudioBitRate = eAudioBitRate.AAC_96 };
+            Assert.Equal(RenderEngine.Media.AudioBitRate.AAC_96, new ExpertRenderSettings(expert).GetEdlRenderSettings(false).AudioBitRate);
+
             Assert.Equal(eRenderMode.Preview, RenderSettings.CreatePreviewSettings().RenderMode);
         }
 

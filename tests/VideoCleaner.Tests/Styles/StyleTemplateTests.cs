@@ -3,12 +3,14 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Xml.Serialization;
 using RenderEngine.Styles;
 using RenderEngine.Styles.Services;
 using RenderEngine.Styles.TemplateData;
 using RenderEngine.Styles.UserData;
+using RenderEngine.Styles.ViewModels;
 using Xunit;
 
 namespace VideoCleaner.Tests.Styles
@@ -71,6 +73,19 @@ namespace VideoCleaner.Tests.Styles
             Assert.Equal(15166666 - 5000000, times[0].VideoSceneClipLength.Duration);
             // scene 2: scene 1's transition in, the outro's default transition out
             Assert.Equal(18166666, times[1].VideoSceneClipLength.Duration);
+
+            // a percentage frame that no length can place after an absolute one sets no minimum
+            Assert.Equal(5000000, Animation(eKeyFrameTimeUnit.Percentage, 100, eKeyFrameTimeUnit.AbsoluteFromEnd, 5000000));
+            Assert.Equal(2000000, Animation(eKeyFrameTimeUnit.AbsoluteFromStart, 2000000, eKeyFrameTimeUnit.Percentage, 0));
+        }
+
+        private static long Animation(eKeyFrameTimeUnit unit1, long time1, eKeyFrameTimeUnit unit2, long time2)
+        {
+            return new Animation() { KeyFrames = new List<KeyFrame>
+            {
+                new KeyFrame() { TimeUnit = unit1, Time = time1, Opacity = 0 },
+                new KeyFrame() { TimeUnit = unit2, Time = time2, Opacity = 100 },
+            } }.CalculateMinimumAnimationTime();
         }
 
         [Fact]
@@ -169,6 +184,24 @@ namespace VideoCleaner.Tests.Styles
             ArgumentException e = await Assert.ThrowsAsync<ArgumentException>(() =>
                 BatchRenderService.RunBatchJobAsync(new UserProjectData(), settings, null, null, CancellationToken.None));
             Assert.Contains("No styles", e.Message);
+        }
+
+        [Fact]
+        public void BatchRenderSettings_MoodOptionKeepsDeselectedStylesOut()
+        {
+            // the option toggled before the styles have loaded
+            BatchRenderSettingsViewModel model = new BatchRenderSettingsViewModel() { Settings = new BatchRenderSettings() };
+            model.ExportMultipleMoods = false;
+
+            Style style = new Style(Template(), Path.Combine("styles", "style.xml"), "en-US", false);
+            BatchStyleViewModel first = new BatchStyleViewModel(style, 0), second = new BatchStyleViewModel(style, 1);
+            typeof(BatchRenderSettingsViewModel).GetField("_stylesAllMoods", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(model, new List<BatchStyleViewModel> { first, second });
+            typeof(BatchRenderSettingsViewModel).GetField("_stylesFirstMoodOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(model, new List<BatchStyleViewModel> { first });
+            model.Settings = new BatchRenderSettings();
+            second.Selected = false;
+
+            model.ExportMultipleMoods = true;
+            Assert.Equal(new[] { 0 }, model.Settings.Styles.Select(o => o.MoodIndex));
         }
     }
 }

@@ -68,6 +68,10 @@ namespace RenderEngine.Styles.Services
             if (download == null)
             {
                 StylePackage package = _style.GetPackage(flags);
+                if (package == null)
+                {
+                    throw new InvalidOperationException("The style has no package to download");
+                }
                 download = new StyleDownload(_style.GetDownloadPackageName(), package.TotalBytes);
                 Attach(download);
                 StyleDownloaderService.StartDownload(download, new Uri(_catalogUri, package.Path));

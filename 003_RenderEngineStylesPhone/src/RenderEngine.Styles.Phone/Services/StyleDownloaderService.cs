@@ -253,7 +253,11 @@ namespace RenderEngine.Styles.Services
                 int done = 0;
                 foreach (ZipArchiveEntry entry in archive.Entries)
                 {
-                    string path = Path.Combine(folderPath, entry.FullName);
+                    string path = Path.GetFullPath(Path.Combine(folderPath, entry.FullName));
+                    if (!path.StartsWith(Path.GetFullPath(folderPath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar))
+                    {
+                        throw new InvalidDataException("The package entry " + entry.FullName + " is outside the style folder");
+                    }
                     if (string.IsNullOrEmpty(entry.Name))
                     {
                         // folder entry

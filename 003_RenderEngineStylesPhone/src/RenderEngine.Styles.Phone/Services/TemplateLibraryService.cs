@@ -178,14 +178,20 @@ namespace RenderEngine.Styles.Services
             // clear all overrides first so that user's selections are not used
             userData.SceneData[sceneIndex].UserClipFilterIdOverride = null;
 
-            TemplateToEdlService.TemplateToEdlResults templateToEdlResults = await TemplateToEdlService.TemplateToEdlAsync(
-                true,
-                userData,
-                settings.FramesPerSecond,
-                style.Path);
-
-            // restore original values so that UI is displayed in the correct state
-            userData.SceneData[sceneIndex].UserClipFilterIdOverride = oldClipFilterOverride;
+            TemplateToEdlService.TemplateToEdlResults templateToEdlResults;
+            try
+            {
+                templateToEdlResults = await TemplateToEdlService.TemplateToEdlAsync(
+                    true,
+                    userData,
+                    settings.FramesPerSecond,
+                    style.Path);
+            }
+            finally
+            {
+                // restore original values so that UI is displayed in the correct state
+                userData.SceneData[sceneIndex].UserClipFilterIdOverride = oldClipFilterOverride;
+            }
 
             // scene index passed in is zero based, need to add 1 because our UI shows scenes 1 based
             int offsetIndex = sceneIndex + 1;
@@ -840,8 +846,13 @@ namespace RenderEngine.Styles.Services
                 info.XmlFileName = xmlFileName;
 
                 InstalledStyle infoNewStyle = await LoadStyleTemplateAsync(info, languageCode, true, true);
+                if (infoNewStyle == null)
+                {
+                    throw new Exception("The style xml could not be loaded.");
+                }
 
                 InstalledStyles installedStyles = await GetInstalledStylesAsync(false);
+                installedStyles.DownloadedStyles.RemoveAll(o => o.Style.Id == infoNewStyle.Style.Id);
                 installedStyles.DownloadedStyles.Add(infoNewStyle);
 
                 _saveCacheTask = SaveStylesAsync(installedStyles);

@@ -291,11 +291,11 @@ namespace RenderEngine.Styles.ViewModels
 
                 // Update the settings to match the UI
                 var settings = _settings;
-                if (settings != null)
+                if (settings != null && AvailableStyles != null)
                 {
                     settings.Styles =
                         new List<BatchStyle>(
-                            from o in AvailableStyles select new BatchStyle() { StyleId = o.Style.Id, MoodIndex = o.MoodIndex });
+                            from o in AvailableStyles where o.Selected select new BatchStyle() { StyleId = o.Style.Id, MoodIndex = o.MoodIndex });
                 }
             }
         }

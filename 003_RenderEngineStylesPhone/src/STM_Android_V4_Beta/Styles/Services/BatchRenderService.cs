@@ -584,7 +584,7 @@ namespace RenderEngine.Styles.Services
                     while (iWait >= 0)
                     {
                         progress.PausingBetweenRenders(iWait, i + 1, settings.Styles.Count, results.TestsFailed);
-                        await Task.Delay(1000);
+                        await Task.Delay(1000, ct);
                         --iWait;
                     }
                 }
@@ -687,6 +687,9 @@ namespace RenderEngine.Styles.Services
                         catch { }
                     }
                 }
+
+                // a cancelled run stops once the style that was rendering is logged
+                ct.ThrowIfCancellationRequested();
             }
 
             return results;

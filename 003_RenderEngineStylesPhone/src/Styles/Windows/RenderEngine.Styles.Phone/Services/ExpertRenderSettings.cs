@@ -225,6 +225,7 @@ namespace RenderEngine.Styles.Services
         public ExpertRenderSettings(ExpertRenderSettings src)
         {
             _edlRenderSettings = new EdlExpertRenderSettings(src._edlRenderSettings);
+            _audioBitRate = src._audioBitRate;
         }
 
         #endregion

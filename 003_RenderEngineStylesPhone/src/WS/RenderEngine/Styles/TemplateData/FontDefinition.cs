@@ -49,7 +49,7 @@ namespace RenderEngine.Styles.TemplateData
 			if (languageCode.Length >= 2)
 			{
 				string languageOnly = languageCode.Substring(0, 2);
-				font = fonts.FirstOrDefault(o => o.LanguageCode.Length >= 2 && o.LanguageCode.Substring(0, 2) == languageOnly);
+				font = fonts.FirstOrDefault(o => o.LanguageCode != null && o.LanguageCode.Length >= 2 && o.LanguageCode.Substring(0, 2) == languageOnly);
 				if (font != null && font.Font != null)
 					return font;
 			}

@@ -26,7 +26,7 @@ namespace RenderEngine.Styles.TemplateData
 			if (languageCode.Length >= 2)
 			{
 				string languageOnly = languageCode.Substring(0, 2);
-				str = strings.FirstOrDefault(o => o.LanguageCode.Length >= 2 && o.LanguageCode.Substring(0, 2) == languageOnly);
+				str = strings.FirstOrDefault(o => o.LanguageCode != null && o.LanguageCode.Length >= 2 && o.LanguageCode.Substring(0, 2) == languageOnly);
 				if (str != null && !string.IsNullOrWhiteSpace(str.DisplayString))
 					return str.DisplayString;
 			}

@@ -149,6 +149,7 @@ namespace RenderEngine.Styles.TemplateData
             using (IRandomAccessStream writeStream = await file.OpenAsync(FileAccessMode.ReadWrite))
             using (IOutputStream outStream = writeStream.GetOutputStreamAt(0))
             {
+                writeStream.Size = 0;
                 XmlSerializer xmlSerializer = new XmlSerializer(typeof(StyleTemplate));
                 xmlSerializer.Serialize(outStream.AsStreamForWrite(), this);
                 await outStream.FlushAsync();

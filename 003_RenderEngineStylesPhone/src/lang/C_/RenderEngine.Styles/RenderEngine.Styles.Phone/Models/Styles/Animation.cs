@@ -190,6 +190,8 @@ namespace RenderEngine.Styles.TemplateData
                                         // The operative deltaPC describes what the delta of the keyframes should be.
                                         //  i.e. the proportional shift in attribute.
                                         case eKeyFrameTimeUnit.Percentage:
+                                            // no length puts a 0% frame after an absolute time: it sets no minimum
+                                            if (frames[j].Time == 0) break;
                                             long t = ((frames[i].Time + MinTimeBetweenFrames) * 100) / frames[j].Time;
                                             if (t > minimumAnimationTime)
                                             {
@@ -227,6 +229,8 @@ namespace RenderEngine.Styles.TemplateData
                                         case eKeyFrameTimeUnit.Percentage:
                                             // Give a percentage where the delta frames are equavalen to the
                                             //  absolute Timespan values located just previously (at j)
+                                            // no length puts a 100% frame before a time from the end: it sets no minimum
+                                            if (frames[j].Time == 100) break;
                                             long t = ((MinTimeBetweenFrames + frames[i].Time) * 100) / (100 - frames[j].Time);
                                             if (t > minimumAnimationTime)
                                             {
