@@ -16,7 +16,7 @@ namespace RenderEngine.Styles.Views {
                 return;
             }
             _contentLoaded = true;
-            global::Windows.UI.Xaml.Application.LoadComponent(this, new global::System.Uri("ms-appx:///RenderEngine.Styles.Phone/src/RenderEngine.Styles.Phone/RenderEngine.Styles.Phone/Shared/Views/BatchRenderSettingsView.xaml"), global::Windows.UI.Xaml.Controls.Primitives.ComponentResourceLocation.Nested);
+            global::Windows.UI.Xaml.Application.LoadComponent(this, new global::System.Uri("ms-appx:///RenderEngine.Styles.Phone/Views/BatchRenderSettingsView.xaml"), global::Windows.UI.Xaml.Controls.Primitives.ComponentResourceLocation.Nested);
 
             _outerControl = (global::Windows.UI.Xaml.Controls.StackPanel)this.FindName("_outerControl");
         }
