@@ -149,7 +149,7 @@ namespace VideoCleaner.Tests.App
 
         private static string AppFolder([CallerFilePath] string path = "")
         {
-            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(path), "..", "..", "..", "004_VideoCleanerWindowsPhone"));
+            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(path), "..", "..", "..", "VideoCleaner.WindowsPhone"));
         }
     }
 }

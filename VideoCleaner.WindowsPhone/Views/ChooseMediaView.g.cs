@@ -19,7 +19,7 @@ namespace VideoCleaner.Views {
                 return;
             }
             _contentLoaded = true;
-            global::Windows.UI.Xaml.Application.LoadComponent(this, new global::System.Uri("ms-appx:///src/VideoCleaner/VideoCleaner.WindowsPhone/Views/ChooseMediaView.xaml"), global::Windows.UI.Xaml.Controls.Primitives.ComponentResourceLocation.Application);
+            global::Windows.UI.Xaml.Application.LoadComponent(this, new global::System.Uri("ms-appx:///Views/ChooseMediaView.xaml"), global::Windows.UI.Xaml.Controls.Primitives.ComponentResourceLocation.Application);
 
             NoVideosTextBlock = (global::Windows.UI.Xaml.Controls.TextBlock)this.FindName("NoVideosTextBlock");
             VideosGrid = (global::Windows.UI.Xaml.Controls.GridView)this.FindName("VideosGrid");

@@ -1,16 +1,16 @@
 #pragma warning disable 1591
 
 namespace VideoCleaner.Views {
-    partial class EditMediaView : global::VideoCleaner.Views.PageBase, global::Windows.UI.Xaml.Markup.IComponentConnector {
+    partial class AboutView : global::VideoCleaner.Views.PageBase, global::Windows.UI.Xaml.Markup.IComponentConnector {
 
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks", " 4.0.0.0")]
-        private global::VideoCleaner.Controllers.VideoPlayer PreviewVideoPlayer;
+        private global::Windows.UI.Xaml.Controls.TextBlock PrivacyTextBlock;
 
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks", " 4.0.0.0")]
-        private global::Windows.UI.Xaml.Controls.Grid AspectGridPreview;
+        private global::Windows.UI.Xaml.Controls.TextBlock TermsTextBlock;
 
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks", " 4.0.0.0")]
-        private global::Windows.UI.Xaml.Controls.Grid RenderPreviewGrid;
+        private global::Windows.UI.Xaml.Controls.TextBlock FeedbackTextBlock;
 
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks", " 4.0.0.0")]
         private bool _contentLoaded;
@@ -22,11 +22,15 @@ namespace VideoCleaner.Views {
                 return;
             }
             _contentLoaded = true;
-            global::Windows.UI.Xaml.Application.LoadComponent(this, new global::System.Uri("ms-appx:///src/VideoCleaner.WindowsPhone/VideoCleaner.WindowsPhone/Views/EditMediaView.xaml"), global::Windows.UI.Xaml.Controls.Primitives.ComponentResourceLocation.Application);
+            global::Windows.UI.Xaml.Application.LoadComponent(this, new global::System.Uri("ms-appx:///Views/AboutView.xaml"), global::Windows.UI.Xaml.Controls.Primitives.ComponentResourceLocation.Application);
 
-            PreviewVideoPlayer = (global::VideoCleaner.Controllers.VideoPlayer)this.FindName("PreviewVideoPlayer");
-            AspectGridPreview = (global::Windows.UI.Xaml.Controls.Grid)this.FindName("AspectGridPreview");
-            RenderPreviewGrid = (global::Windows.UI.Xaml.Controls.Grid)this.FindName("RenderPreviewGrid");
+            PrivacyTextBlock = (global::Windows.UI.Xaml.Controls.TextBlock)this.FindName("PrivacyTextBlock");
+            TermsTextBlock = (global::Windows.UI.Xaml.Controls.TextBlock)this.FindName("TermsTextBlock");
+            FeedbackTextBlock = (global::Windows.UI.Xaml.Controls.TextBlock)this.FindName("FeedbackTextBlock");
+
+            PrivacyTextBlock.Tapped += PrivacyTapped;
+            TermsTextBlock.Tapped += TermsTapped;
+            FeedbackTextBlock.Tapped += FeedbackTapped;
         }
 
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks", " 4.0.0.0")]

@@ -1,16 +1,16 @@
 #pragma warning disable 1591
 
 namespace VideoCleaner.Views {
-    partial class AboutView : global::VideoCleaner.Views.PageBase, global::Windows.UI.Xaml.Markup.IComponentConnector {
+    partial class EditMediaView : global::VideoCleaner.Views.PageBase, global::Windows.UI.Xaml.Markup.IComponentConnector {
 
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks", " 4.0.0.0")]
-        private global::Windows.UI.Xaml.Controls.TextBlock PrivacyTextBlock;
+        private global::VideoCleaner.Controllers.VideoPlayer PreviewVideoPlayer;
 
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks", " 4.0.0.0")]
-        private global::Windows.UI.Xaml.Controls.TextBlock TermsTextBlock;
+        private global::Windows.UI.Xaml.Controls.Grid AspectGridPreview;
 
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks", " 4.0.0.0")]
-        private global::Windows.UI.Xaml.Controls.TextBlock FeedbackTextBlock;
+        private global::Windows.UI.Xaml.Controls.Grid RenderPreviewGrid;
 
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks", " 4.0.0.0")]
         private bool _contentLoaded;
@@ -22,15 +22,11 @@ namespace VideoCleaner.Views {
                 return;
             }
             _contentLoaded = true;
-            global::Windows.UI.Xaml.Application.LoadComponent(this, new global::System.Uri("ms-appx:///src/VideoCleaner.WindowsPhone/VideoCleaner.WindowsPhone/Views/AboutView.xaml"), global::Windows.UI.Xaml.Controls.Primitives.ComponentResourceLocation.Application);
+            global::Windows.UI.Xaml.Application.LoadComponent(this, new global::System.Uri("ms-appx:///Views/EditMediaView.xaml"), global::Windows.UI.Xaml.Controls.Primitives.ComponentResourceLocation.Application);
 
-            PrivacyTextBlock = (global::Windows.UI.Xaml.Controls.TextBlock)this.FindName("PrivacyTextBlock");
-            TermsTextBlock = (global::Windows.UI.Xaml.Controls.TextBlock)this.FindName("TermsTextBlock");
-            FeedbackTextBlock = (global::Windows.UI.Xaml.Controls.TextBlock)this.FindName("FeedbackTextBlock");
-
-            PrivacyTextBlock.Tapped += PrivacyTapped;
-            TermsTextBlock.Tapped += TermsTapped;
-            FeedbackTextBlock.Tapped += FeedbackTapped;
+            PreviewVideoPlayer = (global::VideoCleaner.Controllers.VideoPlayer)this.FindName("PreviewVideoPlayer");
+            AspectGridPreview = (global::Windows.UI.Xaml.Controls.Grid)this.FindName("AspectGridPreview");
+            RenderPreviewGrid = (global::Windows.UI.Xaml.Controls.Grid)this.FindName("RenderPreviewGrid");
         }
 
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks", " 4.0.0.0")]

@@ -16,7 +16,7 @@ namespace VideoCleaner.Views {
                 return;
             }
             _contentLoaded = true;
-            global::Windows.UI.Xaml.Application.LoadComponent(this, new global::System.Uri("ms-appx:///src/MilaRo_WindowsPhone2/MilaRo_WindowsPhone2/Views/ExtendedSplashView.xaml"), global::Windows.UI.Xaml.Controls.Primitives.ComponentResourceLocation.Application);
+            global::Windows.UI.Xaml.Application.LoadComponent(this, new global::System.Uri("ms-appx:///Views/ExtendedSplashView.xaml"), global::Windows.UI.Xaml.Controls.Primitives.ComponentResourceLocation.Application);
 
             extendedSplashImage = (global::Windows.UI.Xaml.Controls.Image)this.FindName("extendedSplashImage");
         }
