@@ -29,7 +29,7 @@ namespace VideoCleaner.Tests.App
             AnalyticsHandler.Instance().AddAnalyticsProvider(Recorder);
         }
 
-        // Job 28: AnalyticsLogic -> AnalyticsHandler -> every provider, Application Insights included.
+        // AnalyticsLogic -> AnalyticsHandler -> every provider, Application Insights included.
         [Fact]
         public void AnalyticsReachEveryProvider()
         {
@@ -67,7 +67,7 @@ namespace VideoCleaner.Tests.App
             Assert.Contains(Channel.Items.OfType<PageViewTelemetry>(), p => p.Name == "AboutViewTest");
         }
 
-        // Job 19: the save is logged with the adjustments as the sliders set them (-1..1), not cut to whole numbers.
+        // The save is logged with the adjustments as the sliders set them (-1..1), not cut to whole numbers.
         [Fact]
         public void SaveLogsAdjustmentsAsSliderValues()
         {
@@ -84,7 +84,7 @@ namespace VideoCleaner.Tests.App
             Assert.Equal(new[] { (-0.5).ToString(), 0.25.ToString(), 1d.ToString() }, new[] { values["Exposure"], values["Contrast"], values["Saturation"] });
         }
 
-        // Job 3: the chooser shows App.Videos grouped by the day they were taken, newest first.
+        // The chooser shows App.Videos grouped by the day they were taken, newest first.
         [Fact]
         public void ChooserGroupsVideosByDayNewestFirst()
         {

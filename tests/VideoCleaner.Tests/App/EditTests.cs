@@ -20,7 +20,7 @@ namespace VideoCleaner.Tests.App
     /// </summary>
     public class EditTests
     {
-        // Job 25: undo takes back the last edit first, with the value it had before.
+        // Undo takes back the last edit first, with the value it had before.
         [Fact]
         public void Undo_RestoresTheLastEditFirst()
         {
@@ -53,7 +53,7 @@ namespace VideoCleaner.Tests.App
             Assert.Equal(new double[] { 4, 3 }, calls);
         }
 
-        // Job 15: flip and mirror toggle, rotate steps by 90 degrees; each tap commits a pending crop and can be undone.
+        // Flip and mirror toggle, rotate steps by 90 degrees; each tap commits a pending crop and can be undone.
         [Fact]
         public void Taps_FlipMirrorRotate_AndUndo()
         {
@@ -83,7 +83,7 @@ namespace VideoCleaner.Tests.App
             Assert.Equal(270, taps.Rotation);
         }
 
-        // Job 26 (aspect part): reset takes back flip, mirror and rotation, and the reset itself can be undone.
+        // Reset takes back flip, mirror and rotation, and the reset itself can be undone.
         [Fact]
         public void Taps_ResetClearsAllAndCanBeUndone()
         {
@@ -101,7 +101,7 @@ namespace VideoCleaner.Tests.App
             Assert.Equal(90, taps.Rotation);
         }
 
-        // Jobs 19 and 20: LOW/MEDIUM/HIGH keep the aspect of the preview's frame, INSTAGRAM and VINE are square.
+        // LOW/MEDIUM/HIGH keep the aspect of the preview's frame, INSTAGRAM and VINE are square.
         [Theory]
         [InlineData("LOW", 400, 225, 640, 360)]
         [InlineData("MEDIUM", 225, 400, 720, 1280)]
@@ -120,7 +120,7 @@ namespace VideoCleaner.Tests.App
             Assert.Equal(new[] { width, height }, new[] { settings.Resolution.Width, settings.Resolution.Height });
         }
 
-        // Job 9: the shipped filter library loads as CleanerService loads it, one category per filter button,
+        // The shipped filter library loads as CleanerService loads it, one category per filter button,
         // and every filter has its display name (Filter<Id>) in the app's strings.
         [Fact]
         public void FilterLibrary_ShipsTheFourCategoriesWithNames()
