@@ -30,12 +30,12 @@ namespace VideoCleaner.Controllers {
             _messageGrid.Width = windowBounds.Width;
             _messageGrid.Height = windowBounds.Height;
 
-            _yes.Tapped += ShareTapped;
+            _yes.Tapped += YesOnTapped;
 
             base.OnApplyTemplate();
         }
 
-        private void ShareTapped(object sender, TappedRoutedEventArgs e) {
+        private void YesOnTapped(object sender, TappedRoutedEventArgs e) {
             if (yesTapped != null) {
                 yesTapped(this, EventArgs.Empty);
             }

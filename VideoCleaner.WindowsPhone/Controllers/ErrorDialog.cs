@@ -41,7 +41,7 @@ namespace VideoCleaner.Controllers {
             _messageGrid.Width = windowBounds.Width;
             _messageGrid.Height = windowBounds.Height;
 
-            _yes.Tapped += ShareTapped;
+            _yes.Tapped += YesOnTapped;
 
             base.OnApplyTemplate();
         }
@@ -69,7 +69,7 @@ namespace VideoCleaner.Controllers {
             }
         }
 
-        private void ShareTapped(object sender, TappedRoutedEventArgs e) {
+        private void YesOnTapped(object sender, TappedRoutedEventArgs e) {
             if (yesTapped != null) {
                 yesTapped(this, EventArgs.Empty);
             }

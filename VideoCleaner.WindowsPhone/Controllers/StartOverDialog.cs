@@ -41,7 +41,7 @@ namespace VideoCleaner.Controllers
             _messageGrid.Width = windowBounds.Width;
             _messageGrid.Height = windowBounds.Height;
 
-            _yes.Tapped += ShareTapped;
+            _yes.Tapped += YesOnTapped;
             _cancel.Tapped += CancelOnTapped;
 
             base.OnApplyTemplate();
@@ -55,7 +55,7 @@ namespace VideoCleaner.Controllers
             }
         }
     
-        private void ShareTapped(object sender, TappedRoutedEventArgs e)
+        private void YesOnTapped(object sender, TappedRoutedEventArgs e)
         {
             if(yesTapped != null)
             {
