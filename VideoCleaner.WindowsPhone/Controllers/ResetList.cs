@@ -31,10 +31,10 @@ namespace VideoCleaner.Controllers
         public ResetList()
         {
             this.DefaultStyleKey = typeof(ResetList);
-            this.SizeChanged += PopUpList_SizeChanged;
+            this.SizeChanged += ResetList_SizeChanged;
         }
         
-        private void PopUpList_SizeChanged(object sender, SizeChangedEventArgs e)
+        private void ResetList_SizeChanged(object sender, SizeChangedEventArgs e)
         {
             var pageGrid = _menuList.Parent as Grid;
             if (pageGrid != null)
