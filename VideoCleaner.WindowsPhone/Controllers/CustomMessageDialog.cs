@@ -37,9 +37,9 @@ namespace VideoCleaner.Controllers
             _share.Content = loader.GetString("EditMediaSaveCompletedShare");
             _cancel.Content = loader.GetString("EditMediaSaveCompletedCancel");
 
-            Rect windowsBounds = Windows.UI.Xaml.Window.Current.Bounds;
-            _messageGrid.Width = windowsBounds.Width;
-            _messageGrid.Height = windowsBounds.Height;
+            Rect windowBounds = Windows.UI.Xaml.Window.Current.Bounds;
+            _messageGrid.Width = windowBounds.Width;
+            _messageGrid.Height = windowBounds.Height;
             _share.Tapped += _share_Tapped;
             _cancel.Tapped += CancelOnTapped;
 

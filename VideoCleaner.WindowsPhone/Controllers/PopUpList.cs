@@ -71,17 +71,17 @@ namespace VideoCleaner.Controllers
             var grid = _menuList.Parent as Grid;
             if (grid != null)
             {
-                double totalWitdh = grid.ActualWidth;
+                double totalWidth = grid.ActualWidth;
                 double totalHeight = grid.ActualHeight;
 
                 var numberFormat = new System.Globalization.NumberFormatInfo() { NumberDecimalSeparator = "." };
                 string pathData = string.Format("<Path xmlns='http://schemas.microsoft.com/winfx/2006/xaml/presentation' Data='M0,0 L{0},0 L{0},{2} L{3},{2} L{5},{1} L{4},{2} L0,{2} z' Fill='#aa000000' HorizontalAlignment='Left' Width='{0}' Height='{1}' Stroke='#818181' UseLayoutRounding='False' />",
-                    totalWitdh.ToString(numberFormat),
+                    totalWidth.ToString(numberFormat),
                     totalHeight.ToString(numberFormat),
                     (totalHeight - 12).ToString(numberFormat),
-                    ((totalWitdh / 2) + 12).ToString(numberFormat),
-                    ((totalWitdh / 2) - 12).ToString(numberFormat),
-                    (totalWitdh / 2).ToString(numberFormat));
+                    ((totalWidth / 2) + 12).ToString(numberFormat),
+                    ((totalWidth / 2) - 12).ToString(numberFormat),
+                    (totalWidth / 2).ToString(numberFormat));
 
                 if (_backgroundPath != null)
                 {
@@ -90,7 +90,7 @@ namespace VideoCleaner.Controllers
 
                 _backgroundPath = XamlReader.Load(pathData) as Path;
                 grid.Children.Insert(0, _backgroundPath);
-                this.Margin = new Thickness(_initialLeftOffset - totalWitdh / 2, 0, 0, 68);
+                this.Margin = new Thickness(_initialLeftOffset - totalWidth / 2, 0, 0, 68);
             }
 
             this.Visibility = Windows.UI.Xaml.Visibility.Visible;
