@@ -42,10 +42,10 @@ namespace VideoCleaner.Controllers
             _undo.Content = loader.GetString("EditMediaUndoButton");
             _cancel.Content = loader.GetString("EditMediaUndoCancel");
 
-            var vi = Window.Current.Bounds;
+            var windowBounds = Window.Current.Bounds;
 
-            _grid.Width = vi.Width;
-            _grid.Height = vi.Height;
+            _grid.Width = windowBounds.Width;
+            _grid.Height = windowBounds.Height;
             
             _undo.Tapped += TappedUndo;
             _cancel.Tapped += TappedCancel;
@@ -83,10 +83,8 @@ namespace VideoCleaner.Controllers
         private string TranslatedName(string name)
         {
             var loader = new ResourceLoader();
-            var str = "";
             
-            str = name;
-            return str;
+            return name;
         }
     }
 }
