@@ -19,8 +19,8 @@ namespace VideoCleaner.Utils
 
         public static Popup CreatePopup(Control content)
         {
-            var manifestProperties = Window.Current.Bounds;
-            return new Popup { Height = manifestProperties.Height, Width = manifestProperties.Width, Child = content, IsOpen = true };
+            var windowBounds = Window.Current.Bounds;
+            return new Popup { Height = windowBounds.Height, Width = windowBounds.Width, Child = content, IsOpen = true };
         }
     }
 }

@@ -165,8 +165,8 @@ namespace VideoCleaner.ViewModels
             {
                 control.Header = title;
             }
-            var manifestProperties = Window.Current.Bounds;
-            _messagePopup = new Popup { Height = manifestProperties.Height, Width = manifestProperties.Width, Child = control, IsOpen = true };
+            var windowBounds = Window.Current.Bounds;
+            _messagePopup = new Popup { Height = windowBounds.Height, Width = windowBounds.Width, Child = control, IsOpen = true };
             control.yesTapped += (o, args) =>
             {
                 _messagePopup.IsOpen = false;
