@@ -63,8 +63,8 @@ namespace VideoCleaner.Controllers {
             base.OnApplyTemplate();
         }
 
-        public void ChangeType(string s, bool trim, bool aspect) {
-            this.type = s;
+        public void ChangeType(string type, bool trim, bool aspect) {
+            this.type = type;
             this.trimVisibility = (trim == false ? Visibility.Visible : Visibility.Collapsed);
             this.aspectVisibility = (aspect == false ? Visibility.Visible : Visibility.Collapsed);
         }
