@@ -622,7 +622,7 @@ namespace VideoCleaner.ViewModels
             Sliders = new Sliders(Control, PreviewVideoPlayer, UndoService, MissingMusicPopup);
             BottomBar = new BottomBarService(Control, Sliders.HideSlider, HideMusicPopup, ThumbnailList.HideList, AspectChangeDone, PreviewVideoPlayer.HideTrim, CalculateSize);
             TapService = new TapService(PreviewService, UndoService, AspectChangeDone);
-            ResetService = new ResetService(PreviewVideoPlayer, Sliders, ThumbnailList, TapService, GetAudioItem);
+            ResetService = new ResetService(PreviewVideoPlayer, Sliders, ThumbnailList, TapService, SetAudioItem);
         }
 
         protected override void OnActivate()
@@ -1285,7 +1285,7 @@ namespace VideoCleaner.ViewModels
         /// from for instance an undo event.
         /// </summary>
         /// <param name="id">music id</param>
-        private void GetAudioItem(double id)
+        private void SetAudioItem(double id)
         {
             HideMusicPopup();
 
@@ -1294,7 +1294,7 @@ namespace VideoCleaner.ViewModels
             {
                 if (App.SelectedAudioTrack != null && id == -2)
                 {
-                    UndoService.AddUndo(GetAudioItem, App.SelectedAudioTrack.Id);
+                    UndoService.AddUndo(SetAudioItem, App.SelectedAudioTrack.Id);
                 }
 
                 ChangeSelectedMusic(null);
@@ -1321,7 +1321,7 @@ namespace VideoCleaner.ViewModels
         /// <param name="e">The selected audio item in the list of music</param>
         private void musicPopup_SelectedItemChanged(object sender, EventArgs e)
         {
-            // the popup set to the track that is already chosen (as GetAudioItem does on reset) is no new choice: no undo
+            // the popup set to the track that is already chosen (as SetAudioItem does on reset) is no new choice: no undo
             if (musicPopup.SelectedItem == App.SelectedAudioTrack)
             {
                 return;
@@ -1329,11 +1329,11 @@ namespace VideoCleaner.ViewModels
 
             if (App.SelectedAudioTrack == null)
             {
-                UndoService.AddUndo(GetAudioItem, -1);
+                UndoService.AddUndo(SetAudioItem, -1);
             }
             else
             {
-                UndoService.AddUndo(GetAudioItem, App.SelectedAudioTrack.Id);
+                UndoService.AddUndo(SetAudioItem, App.SelectedAudioTrack.Id);
             }
 
             ChangeSelectedMusic(musicPopup.SelectedItem);
