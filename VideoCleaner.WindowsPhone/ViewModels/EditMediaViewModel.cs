@@ -43,7 +43,7 @@ namespace VideoCleaner.ViewModels
         #region variables
 
         public Controllers.VideoPlayer PreviewVideoPlayer;
-        private FilterCategoryItem[] FilterAdjustments;
+        private FilterCategoryItem[] FilterCategories;
 
         private MusicListItem musicPlayback;
         public StreamingPreviewService PreviewService;
@@ -555,9 +555,9 @@ namespace VideoCleaner.ViewModels
         /// </summary>
         private async void GenerateThumbnails()
         {
-            var tmpAdjustments = await CleanerService.GetFilterCategoriesAsync();
+            var categories = await CleanerService.GetFilterCategoriesAsync();
 
-            FilterAdjustments = tmpAdjustments.Select(o => new FilterCategoryItem(o)).ToArray();
+            FilterCategories = categories.Select(o => new FilterCategoryItem(o)).ToArray();
 
             WriteableBitmap thumbnail = new WriteableBitmap(1, 1);
 
@@ -586,7 +586,7 @@ namespace VideoCleaner.ViewModels
 
             var ThumbnailService = new CleanerThumbnailService(thumbnail, 100, 65);
 
-            foreach (var filter in FilterAdjustments.Where(cat => !(cat == null)).SelectMany(cat => cat.Filters))
+            foreach (var filter in FilterCategories.Where(cat => !(cat == null)).SelectMany(cat => cat.Filters))
             {
                 filter.Thumbnail = await ThumbnailService.CreateThumbnailAsync(filter.Filter);
             }
@@ -598,7 +598,7 @@ namespace VideoCleaner.ViewModels
 
             if (ThumbnailList != null)
             {
-                ThumbnailList.UpdateFilters(FilterAdjustments);
+                ThumbnailList.UpdateFilters(FilterCategories);
             }
         }
 
@@ -618,7 +618,7 @@ namespace VideoCleaner.ViewModels
             base.OnViewLoaded(view);
 
             UndoService = new UndoService();
-            ThumbnailList = new ThumbnailListService(PreviewService, FilterAdjustments, UndoService);
+            ThumbnailList = new ThumbnailListService(PreviewService, FilterCategories, UndoService);
             Sliders = new Sliders(Control, PreviewVideoPlayer, UndoService, MissingMusicPopup);
             BottomBar = new BottomBarService(Control, Sliders.HideSlider, HideMusicPopup, ThumbnailList.HideList, AspectChangeDone, PreviewVideoPlayer.HideTrim, CalculateSize);
             TapService = new TapService(PreviewService, UndoService, AspectChangeDone);
