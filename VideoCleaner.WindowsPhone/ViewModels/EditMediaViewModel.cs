@@ -851,11 +851,11 @@ namespace VideoCleaner.ViewModels
                     }
                     else
                     {
-                        var title = item.Tag as String;
+                        var type = item.Tag as String;
                         var trimOk = PreviewService.TrimmedDuration().TotalSeconds < 16;
                         var aspectOk = PreviewService.Resolution().Equals(PreviewVideoPlayer.SquareResolution);
 
-                        MissingRequirementDialogShow(title, trimOk, aspectOk);
+                        MissingRequirementDialogShow(type, trimOk, aspectOk);
                     }
 
                     break;
@@ -894,8 +894,7 @@ namespace VideoCleaner.ViewModels
         private async void CalculateSize()
         {
             var render = new CleanerRenderSettings();
-            var props = await MediaHelper.GetVideoPropertiesAsync(VideoStorageFile);
-            VideoProperties = props;
+            VideoProperties = await MediaHelper.GetVideoPropertiesAsync(VideoStorageFile);
             eCleanerAspectRatio aspect;
 
             if (PreviewService.CropAspect == Aspect.Landscape)
@@ -1141,9 +1140,9 @@ namespace VideoCleaner.ViewModels
 
                 try
                 {
-                    var render = await outputFile.GetBasicPropertiesAsync();
+                    var properties = await outputFile.GetBasicPropertiesAsync();
 
-                    if (render.Size == 0)
+                    if (properties.Size == 0)
                     {
                         throw new Exception("Render failed");
                     }
@@ -1160,12 +1159,12 @@ namespace VideoCleaner.ViewModels
                     return;
                 }
 
-                var content2 = new CustomMessageDialog();
+                var shareDialog = new CustomMessageDialog();
 
-                content2.shareTapped += ShareTapped;
-                content2.cancelTapped += CancelTapped;
+                shareDialog.shareTapped += ShareTapped;
+                shareDialog.cancelTapped += CancelTapped;
 
-                var popup = ShowPopup(content2);
+                var popup = ShowPopup(shareDialog);
 
                 popup.Tag = "share_or_cancel_completed_rendering";
             }
@@ -1610,15 +1609,15 @@ namespace VideoCleaner.ViewModels
             }
 
             // round the width and difference so that calculation better fit pixels.
-            double tmpWidth = Math.Round((playerWidth - rect.Width) / 2);
-            double tmpHeight = Math.Round((playerHeight - rect.Height) / 2);
+            double offsetX = Math.Round((playerWidth - rect.Width) / 2);
+            double offsetY = Math.Round((playerHeight - rect.Height) / 2);
 
             // Add the offset from the rectangle translation
-            tmpWidth += recTransform.X;
-            tmpHeight += recTransform.Y;
+            offsetX += recTransform.X;
+            offsetY += recTransform.Y;
 
             // Apply the new offsets.
-            PreviewService.CalculateCropTranslations(-tmpWidth, -tmpHeight, scale, rect);
+            PreviewService.CalculateCropTranslations(-offsetX, -offsetY, scale, rect);
 
             PreviewService.CropScale(scale, rect);
             // Square aspect was chosen, set the high resolution (as this wont take long)
