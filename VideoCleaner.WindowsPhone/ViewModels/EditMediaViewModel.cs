@@ -991,13 +991,13 @@ namespace VideoCleaner.ViewModels
             }
         }
 
-        private void MissingRequirementDialogShow(string s, bool trim, bool aspect)
+        private void MissingRequirementDialogShow(string type, bool trim, bool aspect)
         {
             var content = new MissingRequirementsDialog();
 
             Rendering = true;
 
-            content.ChangeType(s, trim, aspect);
+            content.ChangeType(type, trim, aspect);
 
             content.CancelTapped += (sender, args) =>
             {
@@ -1052,8 +1052,8 @@ namespace VideoCleaner.ViewModels
         /// <summary>
         /// This method starts rendering.
         /// </summary>
-        /// <param name="s">The render setting</param>
-        private async void StartRendering(string s)
+        /// <param name="preset">The render setting</param>
+        private async void StartRendering(string preset)
         {
             Rendering = true;
             RenderingProgress.ProgressOpacity = 0.2;
@@ -1108,7 +1108,7 @@ namespace VideoCleaner.ViewModels
                 RenderingService.Filter = ThumbnailList.SelectedFilter.Filter;
             }
 
-            RenderingService.StartRendering(s, resolution);
+            RenderingService.StartRendering(preset, resolution);
 
             BottomBar.Rendering = true;
         }
@@ -1383,15 +1383,15 @@ namespace VideoCleaner.ViewModels
         /// <summary>
         /// This method starts playing a audio loop (hear sample)
         /// </summary>
-        /// <param name="e">The list item object</param>
-        public void PlayPause(MusicListItem e)
+        /// <param name="item">The list item object</param>
+        public void PlayPause(MusicListItem item)
         {
             // If there is anything playing stop it.
             if (musicPlayback != null)
             {
                 // If the item to start playing is the same as the playing item don't stop it.
                 // unless the same item is playing.
-                if (musicPlayback == e && musicPlayback.IsPlaying)
+                if (musicPlayback == item && musicPlayback.IsPlaying)
                 {
                     PreviewService.MusicVolume(0);
                     return;
@@ -1402,7 +1402,7 @@ namespace VideoCleaner.ViewModels
 
             PreviewService.MusicVolume(0);
 
-            musicPlayback = e;
+            musicPlayback = item;
         }
 
         /// <summary>
