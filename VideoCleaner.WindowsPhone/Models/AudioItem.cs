@@ -20,9 +20,9 @@ namespace VideoCleaner.Models
             var basicProperties = StorageFile.Properties;
             var propertiesInQuestion = new[] {"Protected"};
 
-            var sizeProperty = await basicProperties.RetrievePropertiesAsync(propertiesInQuestion);
+            var retrievedProperties = await basicProperties.RetrievePropertiesAsync(propertiesInQuestion);
             object isProtected;
-            sizeProperty.TryGetValue("Protected", out isProtected);
+            retrievedProperties.TryGetValue("Protected", out isProtected);
             return isProtected is bool && (bool) isProtected;
         }
     }
