@@ -23,11 +23,8 @@ namespace VideoCleaner.Models
         {
             get
             {
-                string filterName;
                 var resourceLoader = new ResourceLoader();
-                filterName = resourceLoader.GetString("Filter" + Filter.FilterId);
-
-                return filterName;
+                return resourceLoader.GetString("Filter" + Filter.FilterId);
             }
         }
 
