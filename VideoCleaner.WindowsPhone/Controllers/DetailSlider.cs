@@ -148,7 +148,7 @@ namespace VideoCleaner.Controllers
                 bool isMajorDivisionVisible = (i%MinorDivisionsCount == 0);
                 bool isMidPoint = (i == Math.Round(count/2));
 
-                var width = Math.Round(_widthOfStep*i) ;
+                var left = Math.Round(_widthOfStep*i) ;
                 var rectangle = new Rectangle()
                 {
                     IsHitTestVisible = false,
@@ -157,7 +157,7 @@ namespace VideoCleaner.Controllers
                     Fill = isMidPoint ? whiteBrush : grayBrush
                 };
                 
-                Canvas.SetLeft(rectangle, width); 
+                Canvas.SetLeft(rectangle, left); 
                 Canvas.SetTop(rectangle,isMajorDivisionVisible ? 16 : 21);
 
                 this._sliderCanvas.Children.Add(rectangle);
