@@ -39,10 +39,10 @@ namespace VideoCleaner.Views
             ApplicationData.Current.LocalSettings.Values["ABOUT"] = 0;
 
             this.InitializeComponent();
-            this.extendedSplashImage.ImageOpened += ExtendedSplashView_Loaded;
+            this.extendedSplashImage.ImageOpened += extendedSplashImage_ImageOpened;
         }
 
-        private void ExtendedSplashView_Loaded(object sender, RoutedEventArgs e)
+        private void extendedSplashImage_ImageOpened(object sender, RoutedEventArgs e)
         {
             // start the timer used to wait and start the rotation
             _timer.Start();
