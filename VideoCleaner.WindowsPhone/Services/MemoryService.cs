@@ -10,22 +10,22 @@ namespace VideoCleaner.Services {
 			MemoryManager.AppMemoryUsageLimitChanging += MemoryManager_AppMemoryUsageLimitChanging;
 			tb = new Windows.UI.Xaml.Controls.TextBlock() { Foreground = new Windows.UI.Xaml.Media.SolidColorBrush(Windows.UI.Colors.White), FontSize = 12, Margin = new Windows.UI.Xaml.Thickness(4) };
 			UpdateTb();
-			var g = new Windows.UI.Xaml.Controls.Grid() { Margin = new Windows.UI.Xaml.Thickness(0, 20, 0, 0), Background = new Windows.UI.Xaml.Media.SolidColorBrush(Windows.UI.Colors.Red) };
-			g.Children.Add(tb);
-			g.Tapped += g_Tapped;
-			popup = new Windows.UI.Xaml.Controls.Primitives.Popup() { Child = g, IsOpen = true };
+			var grid = new Windows.UI.Xaml.Controls.Grid() { Margin = new Windows.UI.Xaml.Thickness(0, 20, 0, 0), Background = new Windows.UI.Xaml.Media.SolidColorBrush(Windows.UI.Colors.Red) };
+			grid.Children.Add(tb);
+			grid.Tapped += grid_Tapped;
+			popup = new Windows.UI.Xaml.Controls.Primitives.Popup() { Child = grid, IsOpen = true };
 			timer.Interval = TimeSpan.FromMilliseconds(1000);
 			timer.Tick += (s, a) => UpdateTb();
 			timer.Start();
-			var v = Windows.UI.Xaml.Window.Current;
-			v.VisibilityChanged += Current_VisibilityChanged;
+			var window = Windows.UI.Xaml.Window.Current;
+			window.VisibilityChanged += Current_VisibilityChanged;
 		}
 
 		void Current_VisibilityChanged(object sender, Windows.UI.Core.VisibilityChangedEventArgs e) {
 			if (e.Visible) timer.Start(); else timer.Stop();
 		}
 
-		void g_Tapped(object sender, Windows.UI.Xaml.Input.TappedRoutedEventArgs e) {
+		void grid_Tapped(object sender, Windows.UI.Xaml.Input.TappedRoutedEventArgs e) {
 			timer.Stop();
 			popup.IsOpen = false;
 		}
