@@ -21,11 +21,11 @@ namespace VideoCleaner.Views
 
         private void UnderlineText(Windows.UI.Xaml.Controls.TextBlock textBlock)
         {
-            var ul = new Underline();
-            var r = new Run { Text = textBlock.Text };
-            ul.Inlines.Add(r);
+            var underline = new Underline();
+            var run = new Run { Text = textBlock.Text };
+            underline.Inlines.Add(run);
             textBlock.Text = "";
-            textBlock.Inlines.Add(ul);
+            textBlock.Inlines.Add(underline);
         }
         private async void TermsTapped(object sender, TappedRoutedEventArgs e)
         {
