@@ -104,10 +104,10 @@ namespace VideoCleaner.Controllers
 
         private void sliderThumb_ManipulationCompleted(object sender, ManipulationCompletedRoutedEventArgs e)
         {
-            ValuesToThumbs();
+            ThumbToValue();
         }
 
-        private void ValuesToThumbs()
+        private void ThumbToValue()
         {
             double thumbPos = (_sliderThumbTransform.X + _sliderThumbHalfWidth)/_widthOfCanvas;
             double value = GetValueByRelativePos(thumbPos);
@@ -202,7 +202,7 @@ namespace VideoCleaner.Controllers
 
             this.CurrentValue = value;
 
-            ValuesToThumbs();
+            ThumbToValue();
         }
 
         private void sliderThumb_ManipulationDelta(object sender, ManipulationDeltaRoutedEventArgs e)
