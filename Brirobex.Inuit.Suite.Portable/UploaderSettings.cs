@@ -23,15 +23,15 @@ namespace Brirobex.Inuit.Suite.Portable
 
         public static UploaderSettings Parse(Dictionary<string, object> settings)
         {
-            UploaderSettings loggerSettings = Default;
+            UploaderSettings uploaderSettings = Default;
 
             if (settings == null || settings.Count <= 0)
-                return loggerSettings;
+                return uploaderSettings;
 
-            loggerSettings.BaseUrl = settings.GetProp<string>("service.url", null);
-            loggerSettings.TimedInterval = settings.GetProp("uploader.time.interval", new TimeSpan(0, 2, 0));
+            uploaderSettings.BaseUrl = settings.GetProp<string>("service.url", null);
+            uploaderSettings.TimedInterval = settings.GetProp("uploader.time.interval", new TimeSpan(0, 2, 0));
 
-            return loggerSettings;
+            return uploaderSettings;
         }
     }
 }

@@ -26,18 +26,18 @@ namespace Brirobex.Inuit.Suite.Portable.Tumivut
 
         public static CrashManagerSettings Parse(string appId, Dictionary<string, object> settings)
         {
-            CrashManagerSettings loggerSettings = Default(appId);
+            CrashManagerSettings crashManagerSettings = Default(appId);
 
             if (settings == null || settings.Count <= 0)
             {
-                return loggerSettings;
+                return crashManagerSettings;
             }
 
-            loggerSettings.MemoryWarningEnabled = settings.GetProp("memory.warning.enabled", true);
-            loggerSettings.NavigationLoggingEnabled = settings.GetProp("navigation.logging.enabled", false);
-            loggerSettings.LoggerSettings = LoggerSettings.Parse(settings);
+            crashManagerSettings.MemoryWarningEnabled = settings.GetProp("memory.warning.enabled", true);
+            crashManagerSettings.NavigationLoggingEnabled = settings.GetProp("navigation.logging.enabled", false);
+            crashManagerSettings.LoggerSettings = LoggerSettings.Parse(settings);
 
-            return loggerSettings;
+            return crashManagerSettings;
         }
     }
 }
