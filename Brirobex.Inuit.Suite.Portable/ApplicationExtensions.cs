@@ -14,11 +14,11 @@ namespace Brirobex.Inuit.Suite.Portable
 
         public static byte[] Serialize<T>(this T data)
         {
-            var settings = new DataContractJsonSerializer(typeof(T));
+            var serializer = new DataContractJsonSerializer(typeof(T));
 
             using (var memoryStream = new MemoryStream())
             {
-                settings.WriteObject(memoryStream, data);
+                serializer.WriteObject(memoryStream, data);
 
                 memoryStream.Flush();
 

@@ -47,8 +47,8 @@ namespace Brirobex.Inuit.Suite.Portable
                         return _logFolder;
                     }
 
-                    var data = ApplicationData.Current.LocalFolder;
-                    return _logFolder = new Folder(data, "brirobex.inuit.suite");
+                    var localFolder = ApplicationData.Current.LocalFolder;
+                    return _logFolder = new Folder(localFolder, "brirobex.inuit.suite");
                 }
             }
         }
@@ -106,9 +106,9 @@ namespace Brirobex.Inuit.Suite.Portable
                 settings.BaseUrl = "https://inuit.example/inuit/api/";
             }
             var contentProvider = new JsonUploadContentProvider();
-            var drfUploader = new HttpUploader(settings.BaseUrl, appId);
+            var httpUploader = new HttpUploader(settings.BaseUrl, appId);
 
-            _fileUploader = new FileUploader(contentProvider, drfUploader, internetAvailableTrigger, new List<IUploadTrigger>()
+            _fileUploader = new FileUploader(contentProvider, httpUploader, internetAvailableTrigger, new List<IUploadTrigger>()
             {
                 new TimeIntervalTrigger(settings.TimedInterval)
             });
