@@ -13,20 +13,20 @@ namespace Brirobex.Inuit.Suite.Portable.Receptor
             _logger = LogManager.CreateLogger("ReceptorLogger");
         }
 
-        public void LogLoadedEvent(string getCurrentPageName, string senderId)
+        public void LogLoadedEvent(string pageName, string senderId)
         {
-            var item = BaseEvent(getCurrentPageName, senderId);
+            var item = BaseEvent(pageName, senderId);
             item.Receptor.ReceptorType = ReceptorEventType.ContentLoaded;
             _logger.Log(item);
         }
 
-        private static EventItem BaseEvent(string getCurrentPageName, string senderId)
+        private static EventItem BaseEvent(string pageName, string senderId)
         {
             var item = new EventItem
             {
                 Receptor = new ReceptorData
                 {
-                    Page = getCurrentPageName,
+                    Page = pageName,
                     SourceId = senderId
                 },
                 Time = ApplicationExtensions.GetCurrentTime(),

@@ -72,14 +72,14 @@ namespace Brirobex.Inuit.Suite.Portable.Uploader
             return true;
         }
 
-        public void AddToQueue(IFile fileName)
+        public void AddToQueue(IFile file)
         {
-            if (fileName == null)
+            if (file == null)
                 return;
 
             lock (_uploadFileQueue)
             {
-                _uploadFileQueue.Enqueue(fileName);
+                _uploadFileQueue.Enqueue(file);
             }
 
             Upload();

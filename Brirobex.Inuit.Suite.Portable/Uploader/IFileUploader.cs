@@ -10,7 +10,7 @@ namespace Brirobex.Inuit.Suite.Portable.Uploader
     interface IFileUploader
     {
         Task<bool> Upload();
-        void AddToQueue(IFile fileName);
+        void AddToQueue(IFile file);
          void InitUpload(IList<IFile> files);
     }
 }
