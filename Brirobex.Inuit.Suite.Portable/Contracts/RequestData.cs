@@ -7,7 +7,7 @@ namespace Brirobex.Inuit.Suite.Portable.Contracts
     public class RequestData
     {
         [DataMember(Name = "protocolVersion", IsRequired = true)]
-        public int ProtcolVersion { get; set; }
+        public int ProtocolVersion { get; set; }
         [DataMember(Name = "deviceId", IsRequired = true)]
         public string DeviceId { get; set; }
         [DataMember(Name = "sessionId", IsRequired = true)]
@@ -21,7 +21,7 @@ namespace Brirobex.Inuit.Suite.Portable.Contracts
 
         public override string ToString()
         {
-            return string.Format("ProtcolVersion: {0}, DeviceId: {1}, SessionId: {2}, Device: {3}", ProtcolVersion, DeviceId, SessionId, Device);
+            return string.Format("ProtcolVersion: {0}, DeviceId: {1}, SessionId: {2}, Device: {3}", ProtocolVersion, DeviceId, SessionId, Device);
         }
     }
 }

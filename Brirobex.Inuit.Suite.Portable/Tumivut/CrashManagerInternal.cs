@@ -32,7 +32,7 @@ namespace Brirobex.Inuit.Suite.Portable.Tumivut
 
                 if (settings.NavigationLoggingEnabled)
                 {
-                    _windowActivated = new WindowActivatedEventHandler(OnWindowActiviated);
+                    _windowActivated = new WindowActivatedEventHandler(OnWindowActivated);
                     Window window = Window.Current;
                     window.Activated += _windowActivated;
                 }
@@ -62,7 +62,7 @@ namespace Brirobex.Inuit.Suite.Portable.Tumivut
             MemoryLogger.Log(item);
         }
 
-        private static void OnWindowActiviated(object sender, WindowActivatedEventArgs eventArgs)
+        private static void OnWindowActivated(object sender, WindowActivatedEventArgs eventArgs)
         {
             Frame frame = Window.Current.Content as Frame;
             if (frame == null)
