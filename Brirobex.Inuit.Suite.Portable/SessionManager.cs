@@ -26,7 +26,7 @@ namespace Brirobex.Inuit.Suite.Portable
 
         private static RequestData CreateBasicData()
         {
-            var basicData = new RequestData
+            return new RequestData
             {
                 Application = new Application
                 {
@@ -42,7 +42,6 @@ namespace Brirobex.Inuit.Suite.Portable
                 DeviceId = UniqueDeviceIdProvider.DeviceId,
                 SessionId = SessionId
             };
-            return basicData;
         }
 
         public static EventItem SessionStartEvent()

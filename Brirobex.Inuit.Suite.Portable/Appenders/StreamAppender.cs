@@ -47,11 +47,9 @@ namespace Brirobex.Inuit.Suite.Portable.Appenders
             }
 
             _bufferedItems.Enqueue(data);
-            var retVal = _settings.BufferSizeItems <= 0 || _bufferedItems.Count > _settings.BufferSizeItems
+            return _settings.BufferSizeItems <= 0 || _bufferedItems.Count > _settings.BufferSizeItems
                 ? Flush()
                 : null;
-
-            return retVal;
         }
 
         public IFile Switch()
@@ -165,8 +163,7 @@ namespace Brirobex.Inuit.Suite.Portable.Appenders
 
             _startLogTime = DateTime.UtcNow;
 
-            var storageFile = _rootFolder.OpenFile(Guid.NewGuid().ToString("N"));
-            return storageFile;
+            return _rootFolder.OpenFile(Guid.NewGuid().ToString("N"));
         }
     }
 }

@@ -19,15 +19,13 @@ namespace Brirobex.Inuit.Suite.Portable.InfoProviders
                 return null;
             }
 
-            var exceptionInfo = new ExceptionInfo
+            return new ExceptionInfo
             {
                 Type = exception.GetType().FullName,
                 Message = exception.Message,
                 StackTrace = GenerateFromStackTraceString(exception.StackTrace, exception.Source),
                 InnerException = MakeExceptionInfoHolder(exception.InnerException)
             };
-
-            return exceptionInfo;
         }
 
         private static List<StackFrameInfo> GenerateFromStackTraceString(string stackTrace, string exceptionSource)

@@ -22,7 +22,7 @@ namespace Brirobex.Inuit.Suite.Portable.Receptor
 
         private static EventItem BaseEvent(string pageName, string senderId)
         {
-            var item = new EventItem
+            return new EventItem
             {
                 Receptor = new ReceptorData
                 {
@@ -32,7 +32,6 @@ namespace Brirobex.Inuit.Suite.Portable.Receptor
                 Time = ApplicationExtensions.GetCurrentTime(),
                 Type = EventType.Receptor
             };
-            return item;
         }
 
         public void LogNavigating(ReceptorEventType type, string pageName, string senderId)
