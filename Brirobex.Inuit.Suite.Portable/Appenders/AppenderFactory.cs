@@ -12,7 +12,7 @@ namespace Brirobex.Inuit.Suite.Portable.Appenders
 
         public static IAppender GetStreamAppender(IFolder rootFolder, StreamAppenderSettings settings)
         {
-            return CreateAppenderInternal(() => new StreamAppender(rootFolder, settings, new DataWriterFactory()), "StreamAppender");
+            return CreateAppenderInternal(() => new StreamAppender(rootFolder, settings, new DataWriterFactory()), StreamAppender.AppenderName);
         }
 
         private static IAppender CreateAppenderInternal(Func<IAppender> createFunc, string name)
