@@ -14,8 +14,8 @@ namespace Brirobex.Inuit.Tumivut.WPA81
 
         public void Start()
         {
-            MemoryManager.AppMemoryUsageIncreased += OnAppMemoryUsageIncreased;
-            MemoryManager.AppMemoryUsageDecreased += OnAppMemoryUsageIncreased;
+            MemoryManager.AppMemoryUsageIncreased += OnAppMemoryUsageChanged;
+            MemoryManager.AppMemoryUsageDecreased += OnAppMemoryUsageChanged;
         }
 
         public event MemoryManagerEventHandler MemoryUsageChanged;
@@ -30,7 +30,7 @@ namespace Brirobex.Inuit.Tumivut.WPA81
             get { return MemoryManager.AppMemoryUsageLimit; }
         }
 
-        private void OnAppMemoryUsageIncreased(object sender, object o)
+        private void OnAppMemoryUsageChanged(object sender, object args)
         {
             if (_currentLevel != MemoryManager.AppMemoryUsageLevel)
             {
