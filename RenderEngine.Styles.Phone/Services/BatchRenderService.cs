@@ -71,10 +71,10 @@ namespace RenderEngine.Styles.Services
                 var parentOutFolder = await picsFolder.CreateFolderAsync("RenderEngineOutput", CreationCollisionOption.OpenIfExists );
 
                 var now = DateTime.Now;
-                var now1 = now.ToString("yyyy\\.MM\\.dd\\_HHmmss");
+                var timeStamp = now.ToString("yyyy\\.MM\\.dd\\_HHmmss");
                 try
                 {
-                    var folderName = string.Format("{0}StylesOutput_{1}", logFile._deviceName, now1);
+                    var folderName = string.Format("{0}StylesOutput_{1}", logFile._deviceName, timeStamp);
                     logFile._outputFolder = await parentOutFolder.CreateFolderAsync(folderName, CreationCollisionOption.FailIfExists);
                 }
                 catch (Exception ex)
@@ -83,7 +83,7 @@ namespace RenderEngine.Styles.Services
                 }
 
                 // create log file
-                var logFileName = string.Format("{0}LOG_{1}.csv", logFile._deviceName, now1);
+                var logFileName = string.Format("{0}LOG_{1}.csv", logFile._deviceName, timeStamp);
                 logFile._logFile = await logFile._outputFolder.CreateFileAsync(logFileName, CreationCollisionOption.ReplaceExisting);
 
                 // cursor to open the file
@@ -183,7 +183,7 @@ namespace RenderEngine.Styles.Services
                     // NOTE: see comment in RenderStartAsync regarding why this is required now
                     stream.Seek(0, SeekOrigin.End);
 
-                    var results2 = new StringBuilder();
+                    var resultLine = new StringBuilder();
                     var res = new BatchRenderResult() { RenderStatistics = results };
 
                     // i could samt this whole thing by mapping estimate size with power of 2 for resolution, but hey ho it'll do
@@ -230,7 +230,7 @@ namespace RenderEngine.Styles.Services
 
                         // resolution output
                         var resolutionDetails = new ResolutionDetails((expertSettings != null) ? expertSettings.Resolution : settings.Resolution);
-                        results2.AppendFormat(
+                        resultLine.AppendFormat(
                             ", {0}, {1}, {2:F02}, {3}, {4}, {5}, {6:F03}, {7:F02}, {8:F02}, {9:F02}, {10}, {11}, {12}, {13}, {14}",
                             resolutionDetails.Width,
                             resolutionDetails.Height,
@@ -259,9 +259,9 @@ namespace RenderEngine.Styles.Services
                                 var ru = sceneData.SceneUsage;
                                 if (ru != null)
                                 {
-                                    results2.AppendFormat(", {0} ({1}/{2})", (int)ru.MaxMemoryUsageMB, ru.BufferUsage, ru.CpuBufferUsage);
+                                    resultLine.AppendFormat(", {0} ({1}/{2})", (int)ru.MaxMemoryUsageMB, ru.BufferUsage, ru.CpuBufferUsage);
                                 }
-                                else results2.AppendFormat(", ");
+                                else resultLine.AppendFormat(", ");
 
                                 if ((scene + 1) < results.SceneMemoryUsage.Length)
                                 {
@@ -272,9 +272,9 @@ namespace RenderEngine.Styles.Services
                                              sceneData.TransitionUsage;
                                         if (ru != null)
                                         {
-                                            results2.AppendFormat(", {0} ({1}/{2})", (int)ru.MaxMemoryUsageMB, ru.BufferUsage, ru.CpuBufferUsage);
+                                            resultLine.AppendFormat(", {0} ({1}/{2})", (int)ru.MaxMemoryUsageMB, ru.BufferUsage, ru.CpuBufferUsage);
                                         }
-                                        else results2.AppendFormat(", ");
+                                        else resultLine.AppendFormat(", ");
                                     }
                                 }
                             }
@@ -283,23 +283,23 @@ namespace RenderEngine.Styles.Services
                         // failed second attempt?
                         if (results.FailedRenderAttempt != null)
                         {
-                            results2.AppendFormat(", {0}, {1}, {2}",
+                            resultLine.AppendFormat(", {0}, {1}, {2}",
                                 results.FailedRenderAttempt.MaxAppMemoryUsage,
                                 System.TimeSpan.FromTicks(results.FailedRenderAttempt.TotalTime).ToString(@"hh\:mm\:ss\:ffff"),
                                 results.FailedRenderAttempt.FailedSceneIndex);
                         }
                         else
                         {
-                            results2.Append(", , , ");
+                            resultLine.Append(", , , ");
                         }
                     }
                     else
                     {
-                        results2.AppendFormat(", " + "FAILED: {0}", (ex != null) ? ex.Message : string.Empty);
+                        resultLine.AppendFormat(", " + "FAILED: {0}", (ex != null) ? ex.Message : string.Empty);
                     }
 
                     // write
-                    writer.WriteLine(results2.ToString());
+                    writer.WriteLine(resultLine.ToString());
                     writer.Flush();
                     writer.Dispose();
                     stream.Dispose();
