@@ -41,8 +41,8 @@ namespace RenderEngine.Styles.TemplateData
             IRandomAccessStream stream = null;
             try
             {
-                var speedPathFile = await StorageFile.GetFileFromPathAsync(path);
-                stream = await speedPathFile.OpenReadAsync();
+                var metaDataFile = await StorageFile.GetFileFromPathAsync(path);
+                stream = await metaDataFile.OpenReadAsync();
 
                 var serializer = new XmlSerializer(typeof(AudioMetaData));
                 return serializer.Deserialize(stream.AsStreamForRead()) as AudioMetaData;

@@ -36,13 +36,13 @@ namespace RenderEngine.Styles.UserData
         {
             var props = await MediaHelper.GetAudioPropertiesAsync(audioFile);
 
-            var i = new UserAudioTrack();
+            var track = new UserAudioTrack();
 
-            i.FilePath = audioFile.Path;
-            i.File = audioFile;
-            i.Length = new TIMESPAN { Duration = props.Duration };
+            track.FilePath = audioFile.Path;
+            track.File = audioFile;
+            track.Length = new TIMESPAN { Duration = props.Duration };
 
-            return i;
+            return track;
         }
 
     }
