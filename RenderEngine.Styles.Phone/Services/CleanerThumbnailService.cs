@@ -33,12 +33,12 @@ namespace RenderEngine.Styles.Services
         /// </summary>
         public async Task<WriteableBitmap> CreateThumbnailAsync(IFilter filter)
         {
-            var tmp = filter as CleanerFilter;
+            var cleanerFilter = filter as CleanerFilter;
             FilterFactory filterFactory = null;
 
-            if(tmp != null)
+            if(cleanerFilter != null)
             {
-                filterFactory = tmp.CreateFilter();
+                filterFactory = cleanerFilter.CreateFilter();
             }
 
             await _thumbnailGenerator.CreateThumbnailAsync(filterFactory);

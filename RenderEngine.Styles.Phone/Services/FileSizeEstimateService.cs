@@ -46,32 +46,32 @@ namespace RenderEngine.Styles.Services
         public static async Task<TIMESPAN> CalculateMovieDurationAsync(UserProjectData userData, IStyle style)
         {
             StorageFile file = await StorageFile.GetFileFromPathAsync(style.Path);
-            StyleTemplate stylePackage = await StyleTemplate.LoadAsync(file);
+            StyleTemplate styleTemplate = await StyleTemplate.LoadAsync(file);
 
-            return CalculateMovieDuration(userData, stylePackage);
+            return CalculateMovieDuration(userData, styleTemplate);
         }
 
         /// <summary>
         /// Calculates the duration based on the project. 
         /// </summary>
         /// <param name="userData"></param>
-        /// <param name="stylePackage"></param>
+        /// <param name="styleTemplate"></param>
         /// <returns></returns>
-        private static TIMESPAN CalculateMovieDuration(UserProjectData userData, StyleTemplate stylePackage)
+        private static TIMESPAN CalculateMovieDuration(UserProjectData userData, StyleTemplate styleTemplate)
         {
             long length = 0;
 
             // Calculate the minimum times for each scene
-            MinimumSceneTimes[] minimumSceneTimes = stylePackage.CalculateMinimumSceneTimes();
+            MinimumSceneTimes[] minimumSceneTimes = styleTemplate.CalculateMinimumSceneTimes();
 
             // Intro Scene
-            length = length + stylePackage.IntroScene.SceneLength.Duration;
+            length = length + styleTemplate.IntroScene.SceneLength.Duration;
 
             // Check the transitions
-            if (stylePackage.IntroScene.Transition != null)
+            if (styleTemplate.IntroScene.Transition != null)
             {
                 // Remove the duration
-                length = length - stylePackage.IntroScene.Transition.Duration.Duration;
+                length = length - styleTemplate.IntroScene.Transition.Duration.Duration;
             }
 
             // Scenes - Work out the scene times
@@ -79,7 +79,7 @@ namespace RenderEngine.Styles.Services
             {
                 // Get the current values
                 UserSceneData userScene = userData.SceneData[i];
-                SceneDefinition currentScene = stylePackage.Scenes[i];
+                SceneDefinition currentScene = styleTemplate.Scenes[i];
 
                 long sceneLength = 0;
 
@@ -136,7 +136,7 @@ namespace RenderEngine.Styles.Services
                     {
                         case eSceneToOutroTransition.Default:
                             // If we have an outro transition then we minus this
-                            OutroSceneDefinition outroDescription = stylePackage.OutroScene;
+                            OutroSceneDefinition outroDescription = styleTemplate.OutroScene;
                             if (outroDescription.Transition != null)
                             {
                                 length = length - outroDescription.Transition.Duration.Duration;
@@ -159,7 +159,7 @@ namespace RenderEngine.Styles.Services
             }
 
             // Outro Scene
-            length = length + stylePackage.OutroScene.SceneLength.Duration;
+            length = length + styleTemplate.OutroScene.SceneLength.Duration;
 
             // Pass back the result
             return new TIMESPAN(length);

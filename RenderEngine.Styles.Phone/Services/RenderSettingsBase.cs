@@ -98,13 +98,13 @@ namespace RenderEngine.Styles.Services
                 }
             }
 
-            global::RenderEngine.Media.AudioBitRate ab;
-            if (!TryConvert(audioBitRate, out ab))
+            global::RenderEngine.Media.AudioBitRate bitRate;
+            if (!TryConvert(audioBitRate, out bitRate))
             {
                 throw new InvalidOperationException("Invalid audio bit rate");
             }
             
-            _edlRenderSettings.AudioBitRate = ab;
+            _edlRenderSettings.AudioBitRate = bitRate;
             return _edlRenderSettings;
         }
 

@@ -950,9 +950,9 @@ namespace RenderEngine.Styles.Services
                                 EdlTextFormatOverride fontOverride;
                                 if (GetTextFormatOverride(userScene.CaptionTextFormatOverride, userScene.CaptionFontSizeOverride, eFontType.MaskFont, out fontOverride))
                                 {
-                                    var pv = _previewFeedbackEdl ? GetFontIndex(eFontType.MaskFont) : -1;
+                                    var fontIndex = _previewFeedbackEdl ? GetFontIndex(eFontType.MaskFont) : -1;
                                     edlScene.AddRollingTextLayer2(textBackgroundInfo.ColorIndex, textBackgroundInfo.ColorOverride ?? Colors.Black, scene.ClipMask.TextPadding, clipFrame,
-                                        text, pv, fontOverride.FontFamilyName,
+                                        text, fontIndex, fontOverride.FontFamilyName,
                                         (int)fontOverride.FontWeight, (int)fontOverride.FontStyle, (float)fontOverride.FontSize,
                                         (int)fontOverride.FontStretch, LocalizationService.LanguageCode,
                                         opacityKeys.ToArray(), scrollKeys.ToArray(), lastKeyAction);
