@@ -209,9 +209,9 @@ namespace RenderEngine.Styles.TemplateData
             {
                 throw new System.IO.FileNotFoundException();
             }
-            using(var fileSteam = await file.OpenReadAsync())
+            using(var fileStream = await file.OpenReadAsync())
             {
-                return Load(fileSteam.AsStreamForRead());
+                return Load(fileStream.AsStreamForRead());
             }
         }
 
@@ -283,9 +283,9 @@ namespace RenderEngine.Styles.TemplateData
             {
                 throw new System.IO.FileNotFoundException();
             }
-            using (var fileSteam = await file.OpenReadAsync())
+            using (var fileStream = await file.OpenReadAsync())
             {
-                return Load(fileSteam.AsStreamForRead());
+                return Load(fileStream.AsStreamForRead());
             }
         }
 

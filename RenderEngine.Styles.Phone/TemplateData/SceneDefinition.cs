@@ -8,7 +8,7 @@ namespace RenderEngine.Styles.TemplateData
         #region Public Properties
 
         [XmlElement("MinClipDuration")]
-        public TIMESPAN _minClipDurationDepricated { get; set; }
+        public TIMESPAN _minClipDurationDeprecated { get; set; }
 
         /// <summary>
         /// The timing suggested for this clip to be stretched

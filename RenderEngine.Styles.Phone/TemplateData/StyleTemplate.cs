@@ -45,7 +45,7 @@ namespace RenderEngine.Styles.TemplateData
         public string Publisher { get; set; }
 
         [XmlAttribute("RestrictedDevices")]
-        public string _restrictedDevicesDepricated { get; set; }
+        public string _restrictedDevicesDeprecated { get; set; }
 
         [XmlAttribute]
         public string _restrictedDevicesString { get; set; }
@@ -59,7 +59,7 @@ namespace RenderEngine.Styles.TemplateData
             {
                 for (int loop = 0; loop < 2; loop++)
                 {
-                    string value = loop == 0 ? _restrictedDevicesString : _restrictedDevicesDepricated;
+                    string value = loop == 0 ? _restrictedDevicesString : _restrictedDevicesDeprecated;
 
                     if (!string.IsNullOrEmpty(value))
                     {
@@ -90,7 +90,7 @@ namespace RenderEngine.Styles.TemplateData
                 this._restrictedDevicesString = value.ToString();
 
                 eDevices CharmRelatedValues = eDevices.Windows | eDevices.WindowsPhone | eDevices.LowMemoryDevices;
-                this._restrictedDevicesDepricated = (value & CharmRelatedValues).ToString();
+                this._restrictedDevicesDeprecated = (value & CharmRelatedValues).ToString();
             }
         }
 

@@ -22,7 +22,7 @@ namespace RenderEngine.Styles.TemplateData.Downloadable
         // The following properties are defined to create a common object between.
         // XML serialization and the rest of the application
         [XmlAttribute("RestrictedDevices")]
-        public string _restrictedDevicesDepricated { get; set; }
+        public string _restrictedDevicesDeprecated { get; set; }
 
         [XmlAttribute]
         public string _restrictedDevicesString { get; set; }
@@ -68,7 +68,7 @@ namespace RenderEngine.Styles.TemplateData.Downloadable
             {
                 for (int i = 0; i < 2; i++ ) // Logic that is in place to verify the rtestricted devices are available, be they on one attribute or the other.  Stopping here so that this doesn't look too weird.
                 {
-                    string restrictedDevicesString = (i == 0)? _restrictedDevicesString : _restrictedDevicesDepricated;
+                    string restrictedDevicesString = (i == 0)? _restrictedDevicesString : _restrictedDevicesDeprecated;
 
                     if( string.IsNullOrEmpty( restrictedDevicesString ) )
                     {
@@ -108,7 +108,7 @@ namespace RenderEngine.Styles.TemplateData.Downloadable
                 //  res = ((((flags & c) == c) | ((flags & a) == a)) ? c : 0) | ((flags & b) == b)
                 // For our purposes, a = Windows | WindowsPhone; b = LowMemory; c = None.
                 eDevices deprecatedFlagExtractor = eDevices.Windows | eDevices.WindowsPhone | eDevices.LowMemoryDevices;
-                _restrictedDevicesDepricated = (value & deprecatedFlagExtractor).ToString();
+                _restrictedDevicesDeprecated = (value & deprecatedFlagExtractor).ToString();
             }
         }
 
