@@ -106,10 +106,10 @@ namespace RenderEngine.EDL
             return filter;
         }
 
-        public void AddFilterLayer_ColorMatrix(int filterIndex, float m11, float m12, float m13, float m14, float m15, float m21, float m22, float m23, float m24, float m25,
-            float m31, float m32, float m33, float m34, float m35, float m41, float m42, float m43, float m44, float m45)
+        public void AddFilterLayer_ColorMatrix(int filterIndex, float m11, float m12, float m13, float m14, float m21, float m22, float m23, float m24,
+            float m31, float m32, float m33, float m34, float m41, float m42, float m43, float m44, float m51, float m52, float m53, float m54)
         {
-            Filter(filterIndex).AddFilterLayer_ColorMatrix(m11, m12, m13, m14, m15, m21, m22, m23, m24, m25, m31, m32, m33, m34, m35, m41, m42, m43, m44, m45);
+            Filter(filterIndex).AddFilterLayer_ColorMatrix(m11, m12, m13, m14, m21, m22, m23, m24, m31, m32, m33, m34, m41, m42, m43, m44, m51, m52, m53, m54);
         }
         public void AddFilterLayer_Saturation(int filterIndex, int saturation) { Filter(filterIndex).AddFilterLayer_Saturation(saturation); }
         public void AddFilterLayer_BrightnessContrast(int filterIndex, int brightness, int contrast) { Filter(filterIndex).AddFilterLayer_BrightnessContrast(brightness, contrast); }

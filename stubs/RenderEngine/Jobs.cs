@@ -165,10 +165,10 @@ namespace RenderEngine
             Layers.Add(layer + "(" + string.Join(", ", values) + ")");
         }
 
-        public void AddFilterLayer_ColorMatrix(float m11, float m12, float m13, float m14, float m15, float m21, float m22, float m23, float m24, float m25,
-            float m31, float m32, float m33, float m34, float m35, float m41, float m42, float m43, float m44, float m45)
+        public void AddFilterLayer_ColorMatrix(float m11, float m12, float m13, float m14, float m21, float m22, float m23, float m24,
+            float m31, float m32, float m33, float m34, float m41, float m42, float m43, float m44, float m51, float m52, float m53, float m54)
         {
-            Add("ColorMatrix", m11, m12, m13, m14, m15, m21, m22, m23, m24, m25, m31, m32, m33, m34, m35, m41, m42, m43, m44, m45);
+            Add("ColorMatrix", m11, m12, m13, m14, m21, m22, m23, m24, m31, m32, m33, m34, m41, m42, m43, m44, m51, m52, m53, m54);
         }
         public void AddFilterLayer_Saturation(int saturation) { Add("Saturation", saturation); }
         public void AddFilterLayer_BrightnessContrast(int brightness, int contrast) { Add("BrightnessContrast", brightness, contrast); }
