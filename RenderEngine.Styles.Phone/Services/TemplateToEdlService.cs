@@ -1441,7 +1441,7 @@ namespace RenderEngine.Styles.Services
 
         private long GetKeyframeTime(long sceneDuration, long keyFrameTime, eKeyFrameTimeUnit keyFrameTimeUnit)
         {
-            long MinimumTime = (long)(10000000.0 / _fps);
+            long MinimumTime = (long)(TIMESPAN.hnsPerSecond / _fps);
             long MaximumTime = Math.Max(MinimumTime, sceneDuration - MinimumTime);
 
             switch (keyFrameTimeUnit)
