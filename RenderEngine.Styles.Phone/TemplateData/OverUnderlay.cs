@@ -45,7 +45,7 @@ namespace RenderEngine.Styles.TemplateData
 
         public static Int64 CalculateMinimumAnimationTime(List<OverUnderlay> layers)
         {
-            Int64 minTime = 166666L;
+            Int64 minTime = KeyFrame.MinTimeBetweenFrames;
             if(layers != null)
             {
                 foreach(var layer in layers)
@@ -64,7 +64,7 @@ namespace RenderEngine.Styles.TemplateData
             }
             else
             {
-                return 166666L;
+                return KeyFrame.MinTimeBetweenFrames;
             }
         }
     }

@@ -102,7 +102,7 @@ namespace RenderEngine.Styles.TemplateData
                     break;
             }
 
-            minClipLength = Math.Max(minClipLength, transitionOutDuration + transitionInDuration + 166666);
+            minClipLength = Math.Max(minClipLength, transitionOutDuration + transitionInDuration + KeyFrame.MinTimeBetweenFrames);
 
             return new MinimumSceneTimes
             {

@@ -25,7 +25,7 @@ namespace RenderEngine.Styles.TemplateData
 
         public long CalculateMinimumAnimationTime()
         {
-            long minClipLength = 166666;
+            long minClipLength = KeyFrame.MinTimeBetweenFrames;
 
             minClipLength = Math.Max(minClipLength, OverUnderlay.CalculateMinimumAnimationTime(Underlays));
             minClipLength = Math.Max(minClipLength, OverUnderlay.CalculateMinimumAnimationTime(Overlays));

@@ -9,7 +9,7 @@ namespace RenderEngine.Styles.TemplateData
 
         public long CalculateMinimumAnimationTime()
         {
-            long minTime = 166666;
+            long minTime = KeyFrame.MinTimeBetweenFrames;
 
             if (this.Title != null)
             {
