@@ -503,7 +503,7 @@ namespace RenderEngine.Styles.Services
                     FrameHeight = _previewFrame.Height;
                     FrameWidth = _previewFrame.Width;
                     Progress = _previewFrame.Progress;
-                    FrameSceneTime = (double)TIMESPAN.ToSeconds(_previewFrame.SceneTime);
+                    FrameSceneTime = TIMESPAN.ToSeconds(_previewFrame.SceneTime);
                     if (previewFrame.HasInOutFrames)
                     {
                         InOutFrames = new ScenePreviewInOutFrames(previewFrame);
