@@ -33,8 +33,7 @@ namespace RenderEngine.Styles.Services
             get
             {
                 double frameRateDouble = (double)_edlRenderSettings.FrameRate.Numerator / (double)_edlRenderSettings.FrameRate.Denominator;
-                int retVal = (int)(frameRateDouble + 0.5);
-                return retVal;
+                return (int)(frameRateDouble + 0.5);
             }
             set
             {

@@ -475,8 +475,7 @@ namespace RenderEngine.Styles.Services
 
         private static async Task SaveStylesAsync(InstalledStyles styles)
         {
-            bool saveResult = await styles.SaveAsync();
-            _cacheSaved = saveResult;
+            _cacheSaved = await styles.SaveAsync();
         }
 
         #endregion

@@ -354,8 +354,7 @@ namespace RenderEngine.Styles.Services
         {
             var iosd = intro ? _style.IntroScene as IntroOutroSceneDefinitionBase : _style.OutroScene as IntroOutroSceneDefinitionBase;
 
-            EdlScene edlScene = new EdlScene(_colorMap[iosd.BackgroundColor], iosd.FilterIndex, iosd.SceneLength.Duration, _previewFeedbackEdl);
-            return edlScene;
+            return new EdlScene(_colorMap[iosd.BackgroundColor], iosd.FilterIndex, iosd.SceneLength.Duration, _previewFeedbackEdl);
         }
 
         private bool CreateScene(int sceneIndex, MinimumSceneTimes[] minSceneTimes, out EdlScene edlScene, out EdlAsset asset)

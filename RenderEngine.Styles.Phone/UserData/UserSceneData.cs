@@ -193,7 +193,7 @@ namespace RenderEngine.Styles.UserData
         public static async Task<UserSceneData> CreateFromImageFileAsync(StorageFile imageFile)
         {
             ImageProperties imageProperties = await MediaHelper.GetImagePropertiesAsync(imageFile);
-            UserSceneData userSceneData = new UserSceneData()
+            return new UserSceneData()
             {
                 AssetType = eSceneAssetType.Image,
                 FilePath = imageFile.Path,
@@ -209,13 +209,11 @@ namespace RenderEngine.Styles.UserData
                 Caption = "",
                 SubCaption = ""
             };
-
-            return (userSceneData);
         }
 
         public static UserSceneData CreateTitle( string title, string subtitle )
         {
-            UserSceneData userSceneData = new UserSceneData()
+            return new UserSceneData()
             {
                 AssetType = eSceneAssetType.Title,
                 FilePath = string.Empty,
@@ -231,8 +229,6 @@ namespace RenderEngine.Styles.UserData
                 Caption = title,
                 SubCaption = subtitle
             };
-
-            return (userSceneData);
         }
     }
 }
