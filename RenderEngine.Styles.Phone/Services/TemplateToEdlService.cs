@@ -430,9 +430,9 @@ namespace RenderEngine.Styles.Services
             {
                 if (assetList[index].GetType() == typeof(VideoAsset))
                 {
-                    var t = (VideoAsset)assetList[index];
-                    if (t == null ||
-                        string.IsNullOrWhiteSpace(t.Path))
+                    var videoAsset = (VideoAsset)assetList[index];
+                    if (videoAsset == null ||
+                        string.IsNullOrWhiteSpace(videoAsset.Path))
                     {
                         return null;
                     }
@@ -440,22 +440,22 @@ namespace RenderEngine.Styles.Services
                     EdlAssetPair value = new EdlAssetPair();
                     value.TemplateAsset = assetList[index];
 
-                    value.Asset = _edl.AddVideoAsset(await StorageFile.GetFileFromPathAsync(Path.Combine(_styleFolder, t.Path)),
-                        t.Size.Width, t.Size.Height, t.Duration.Duration, false);
+                    value.Asset = _edl.AddVideoAsset(await StorageFile.GetFileFromPathAsync(Path.Combine(_styleFolder, videoAsset.Path)),
+                        videoAsset.Size.Width, videoAsset.Size.Height, videoAsset.Duration.Duration, false);
 
-                    if (!string.IsNullOrWhiteSpace(t.MaskPath))
+                    if (!string.IsNullOrWhiteSpace(videoAsset.MaskPath))
                     {
-                        value.Mask = _edl.AddVideoAsset(await StorageFile.GetFileFromPathAsync(Path.Combine(_styleFolder, t.MaskPath)),
-                            t.Size.Width, t.Size.Height, t.Duration.Duration, false);
+                        value.Mask = _edl.AddVideoAsset(await StorageFile.GetFileFromPathAsync(Path.Combine(_styleFolder, videoAsset.MaskPath)),
+                            videoAsset.Size.Width, videoAsset.Size.Height, videoAsset.Duration.Duration, false);
                     }
 
                     return value;
                 }
                 else if (assetList[index].GetType() == typeof(ImageAsset))
                 {
-                    var t = (ImageAsset)assetList[index];
-                    if (t == null ||
-                        string.IsNullOrWhiteSpace(t.Path))
+                    var imageAsset = (ImageAsset)assetList[index];
+                    if (imageAsset == null ||
+                        string.IsNullOrWhiteSpace(imageAsset.Path))
                     {
                         return null;
                     }
@@ -463,8 +463,8 @@ namespace RenderEngine.Styles.Services
                     EdlAssetPair value = new EdlAssetPair();
                     value.TemplateAsset = assetList[index];
 
-                    value.Asset = _edl.AddPictureAsset(await StorageFile.GetFileFromPathAsync(Path.Combine(_styleFolder, t.Path)),
-                        t.Size.Width, t.Size.Height, false);
+                    value.Asset = _edl.AddPictureAsset(await StorageFile.GetFileFromPathAsync(Path.Combine(_styleFolder, imageAsset.Path)),
+                        imageAsset.Size.Width, imageAsset.Size.Height, false);
 
                     return value;
                 }
